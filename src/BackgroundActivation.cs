@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class BackgroundActivation : MonoBehaviour
+{
+    public BaseBackground _background;
+
+    private void Start()
+    {
+        gameObject.SetActive(false);
+    }
+
+    private void OnEnable()
+    {
+        _background.BackgroundSelected += SetState;
+    }
+
+    /// <summary>
+    /// Unsubscribe on destroy, not disable, so the hidden object still hears selection.
+    /// </summary>
+    private void OnDestroy()
+    {
+        _background.BackgroundSelected -= SetState;
+    }
+
+    public void SetState(bool state)
+    {
+        gameObject.SetActive(state);
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class ClothesID : MonoBehaviour
+{
+    public int catagoryID;
+    public int itemID;
+}

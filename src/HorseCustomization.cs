@@ -1,0 +1,24 @@
+using UnityEngine;
+using WelbeVel.Data.Api;
+using WelbeVel.Data.Database;
+using WelbeVel.Data.Entities;
+
+/// <summary>
+/// Holds a database container. Start calls LoadDatabase.
+/// </summary>
+public class HorseCustomization : MonoBehaviour
+{
+
+    public DatabaseContainer _container;
+
+    private Database m_database;
+
+    void Start()
+    {
+        LoadDatabase();
+    }
+
+    void LoadDatabase()
+    {
+    }
+}

@@ -1,0 +1,47 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds a mane colour and its sprite set. The empty constructor leaves the colour at its default
+/// and the sprites null.
+/// </summary>
+public class HorseMane : IHorseMane
+{
+    private Color _color;
+    private Sprite[] _sprites;
+
+    public HorseMane()
+    {
+        
+    }
+
+    public HorseMane(Color color)
+    {
+        SetColor(color);
+    }
+
+    public HorseMane(Sprite[] sprites, Color color)
+    {
+        SetSprites(sprites);
+        SetColor(color);
+    }
+
+    public Color Color
+    {
+        get { return _color; }
+    }
+
+    public Sprite[] Sprites
+    {
+        get { return _sprites; }
+    }
+
+    public void SetColor(Color color)
+    {
+        _color = color;
+    }
+
+    public void SetSprites(Sprite[] sprites)
+    {
+        _sprites = sprites;
+    }
+}

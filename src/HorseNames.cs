@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds a list of horse names.
+/// </summary>
+public class HorseNames
+{
+    public string[] Names;
+}

@@ -1,0 +1,7 @@
+using strange.extensions.mediation.impl;
+using UnityEngine;
+
+public class StableControlView : View
+{
+    public ReloadGirl _girl;
+}

@@ -1,0 +1,52 @@
+using WelbeVel.Data.Entities;
+using WelbeVel.Modules.Core.Views;
+
+public class StableDoorsMediator : BaseMediator {
+
+    public StableDoorsMediator()
+    {
+        
+    }
+    [Inject]
+    public StableDoorsView _view { get; set; }
+
+    [Inject]
+    public CreateNewStableSignal _createNewStableSignal { get; set; }
+
+    [Inject]
+    public IColorIDFactory _colorIDFactory { get; set; }
+
+    protected override void Register()
+    {
+        _createNewStableSignal.AddListener(CreateNewStable);
+
+        _view.OnDoorClick += OnDoorClicked;
+
+        // _view.Init runs after base.Register, so the view's stable list exists only once
+        // registration is done.
+        base.Register();
+        _view.Init();
+    }
+
+    protected override void Remove()
+    {
+        _createNewStableSignal.RemoveListener(CreateNewStable);
+
+        _view.OnDoorClick -= OnDoorClicked;
+
+        base.Remove();
+        // CleanUp unhooks the click handler from each stable.
+        _view.CleanUp();
+    }
+
+    void OnDoorClicked(int id)
+    {
+        // Passes the clicked id on as the option type.
+        _colorIDFactory.SetOptionType(id);
+    }
+
+    void CreateNewStable(WelbeVel.HorseBraiding.SaveLoad.BaseHorse horse)
+    {
+        _view.CreateNewStable(horse);
+    }
+}

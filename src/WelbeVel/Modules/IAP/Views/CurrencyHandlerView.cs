@@ -1,0 +1,51 @@
+using System;
+using UnityEngine;
+
+using WelbeVel.Modules.IAP.Config;
+
+namespace WelbeVel.Modules.IAP.Views
+{
+    public class CurrencyHandlerView : BaseItemPurchasedView
+    {
+        /// <summary>
+        /// Raised with the amount of currency to grant.
+        /// </summary>
+        public event Action<int> OnAddCurrency;
+
+        public CurrencyHandlerView() : base()
+        {
+
+        }
+
+        internal override void OnPurchased(string purchaseID)
+        {
+            
+        }
+
+        internal void SetCurrencyPacks(CurrencyPack[] collection)
+        {
+            
+        }
+
+        public void AddCurrency(int amount)
+        {
+            Debug.Log("Add currency event " + amount + "\nThere should now be a confirmation message");
+
+            Action<int> handler = OnAddCurrency;
+
+            // Copying to a local first means the null check and the call see the same delegate.
+            if(handler != null)
+            {
+                Debug.Log("Handler is not null");
+                handler(amount);
+            }
+        }
+
+        private void RemoveAds()
+        {
+            // Sets the global ad-removal flag before hiding the banner.
+            WelbeVelSystem.IsAdRemovalBought = true;
+            AdsHandler.Instance.HideBannerAd();
+        }
+    }
+}

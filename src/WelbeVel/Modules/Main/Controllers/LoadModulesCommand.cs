@@ -1,0 +1,70 @@
+using UnityEngine;
+using strange.extensions.command.impl;
+
+using WelbeVel.Modules.Settings.Config;
+using WelbeVel.Modules.PersistantData.Config;
+using WelbeVel.Modules.Notifications.Config;
+using WelbeVel.Modules.Ads.Config;
+using WelbeVel.Modules.Analysis.Config;
+using WelbeVel.Modules.Database.Config;
+using WelbeVel.Modules.IAP.Config;
+
+using WelbeVel.Modules.Common;
+
+namespace WelbeVel.Modules.Main.Controllers
+{ 
+    /// <summary>
+    /// Starts each enabled module by dispatching its load signal.
+    /// </summary>
+    public class LoadModulesCommand : Command
+    {
+        [Inject] public LoadSettingsSignal LoadSettingsSignal { get; set; }
+        [Inject] public LoadPersistantDataSignal LoadPersistantDataSignal { get; set; }
+        [Inject] public LoadNotificationSignal LoadNotificationSignal { get; set; }
+        [Inject] public LoadAdsSignal LoadAdsSignal { get; set; }
+        [Inject] public LoadAnalyticsSignal LoadAnalyticsSignal { get; set; }
+        [Inject] public LoadDatabaseSignal LoadDatabaseSignal { get; set; }
+        [Inject] public LoadIAPSignal LoadIAPSignal { get; set; }
+
+        public LoadModulesCommand() : base()
+        {
+
+        }
+
+        /// <summary>
+        /// Signals go out in this order: settings, persistent data, ads, analytics, IAP, database,
+        /// notifications. Reordering them changes startup order for anything that runs
+        /// synchronously.
+        /// </summary>
+        public override void Execute()
+        {
+            // A disabled module's signal is never dispatched.
+            if(Global.SettingsModuleEnabled)
+                LoadSettingsSignal.Dispatch();
+
+            if(Global.PersistentModuleEnabled)
+                LoadPersistantDataSignal.Dispatch();
+
+            if(Global.AdsModuleEnabled)
+                LoadAdsSignal.Dispatch();
+
+            if(Global.AnalyticsModuleEnabled)
+            {
+                LoadAnalyticsSignal.Dispatch();
+            }
+
+            if (Global.IAPModuleEnabled)
+                LoadIAPSignal.Dispatch();
+
+            if(Global.DatabaseModuleEnabled)
+            {
+                LoadDatabaseSignal.Dispatch();
+            }
+
+            if(Global.NotificationModuleEnabled)
+            {
+                LoadNotificationSignal.Dispatch();
+            }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using strange.extensions.signal.impl;
+
+namespace WelbeVel.Modules.MiniGames.Config {
+	/// <summary>
+	/// Signal with no payload.
+	/// </summary>
+	public class ReloadGirlSignal : Signal {
+
+	}
+}
