@@ -1,6 +1,4 @@
 using UnityEngine;
-using WelbeVel.Demo.Advertising;
-using WelbeVel.Modules.Handlers;
 
 /// <summary>
 /// Hides the banner on Start unless ad removal has been bought.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Zenmerex.HorseBraiding.SO;
 
 /// <summary>
 /// Holds a body colour and its sprite set. The empty constructor leaves the colour at its default

@@ -1,6 +1,4 @@
 using UnityEngine;
-using WelbeVel.Data.Api;
-using WelbeVel.Data.Database;
 using WelbeVel.Data.Entities;
 
 /// <summary>

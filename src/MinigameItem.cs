@@ -1,4 +1,3 @@
-using Net.PoolManagement;
 using UnityEngine;
 using WelbeVel.HorseBraiding.SaveLoad;
 using WelbeVel.Modules.Database.Views;

@@ -39,6 +39,11 @@ public class StableDoor : MonoBehaviour, IStableDoor
 	/// </summary>
 	void OnEnable()
 	{
+		if (_button == null)
+		{
+			_button = GetComponent<Button>();
+		}
+
 		if (_button != null)
 		{
 			_button.onClick.AddListener(Click);

@@ -1,5 +1,6 @@
 using WelbeVel.Data.Entities;
 using WelbeVel.Modules.Core.Views;
+using WelbeVel.Modules.MiniGames.Config;
 
 public class StableDoorsMediator : BaseMediator {
 
@@ -16,9 +17,19 @@ public class StableDoorsMediator : BaseMediator {
     [Inject]
     public IColorIDFactory _colorIDFactory { get; set; }
 
+    [Inject]
+    public SubmitResultSignal _submitResultSignal { get; set; }
+
+    [Inject]
+    public ReloadMainMenuSignal _reloadMainMenuSignal { get; set; }
+
     protected override void Register()
     {
         _createNewStableSignal.AddListener(CreateNewStable);
+        // Added before StableControlMediator's listeners, so the old stables go before it
+        // creates them again.
+        _submitResultSignal.AddListener(DestroyStables);
+        _reloadMainMenuSignal.AddListener(_view.DestroyAll);
 
         _view.OnDoorClick += OnDoorClicked;
 
@@ -31,6 +42,8 @@ public class StableDoorsMediator : BaseMediator {
     protected override void Remove()
     {
         _createNewStableSignal.RemoveListener(CreateNewStable);
+        _submitResultSignal.RemoveListener(DestroyStables);
+        _reloadMainMenuSignal.RemoveListener(_view.DestroyAll);
 
         _view.OnDoorClick -= OnDoorClicked;
 
@@ -43,6 +56,11 @@ public class StableDoorsMediator : BaseMediator {
     {
         // Passes the clicked id on as the option type.
         _colorIDFactory.SetOptionType(id);
+    }
+
+    void DestroyStables(Result result)
+    {
+        _view.DestroyAll();
     }
 
     void CreateNewStable(WelbeVel.HorseBraiding.SaveLoad.BaseHorse horse)

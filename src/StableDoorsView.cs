@@ -81,6 +81,8 @@ public class StableDoorsView : BaseView
 		}
 
 		stable.SetStableDoor(door);
+		door.SetID(id);
+		door.OnClick += DoorClicked;
 
 		//Parent Stable To List
 		if (_stableListParent != null)
@@ -108,6 +110,16 @@ public class StableDoorsView : BaseView
 		DisplayOptions(true);
 		PlayClick();
     }
+
+	void DoorClicked(int id)
+	{
+		Action<int> tmpHandler = OnDoorClick;
+
+		if (tmpHandler != null)
+		{
+			tmpHandler(id);
+		}
+	}
 
 	void PlayClick()
 	{

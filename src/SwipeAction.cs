@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using WelbeVel.Modules.Objectives.Config;
-using WelbeVel.Modules.Objectives.ActionEvents;
 
 /// <summary>
 /// Counts the first touch's per-frame movement as a swipe when it points within _errorBuffer

@@ -25,6 +25,7 @@ namespace WelbeVel.Modules.Analysis.Config
             commandBinder.Bind<StartSignal>().To<StartAnalyticsCommand>();
             // AnalyticsMediator attaches to each AnalyticsView in this context.
             mediationBinder.Bind<AnalyticsView>().To<AnalyticsMediator>();
+            mediationBinder.Bind<SendAnalyticsEventView>().To<SendAnalyticsEventMediator>();
         }
     }
 }

@@ -2,7 +2,6 @@ namespace WelbeVel.Modules.Common.Views
 {
 	using strange.extensions.mediation.impl;
 	using WelbeVel.Modules.Common.Config;
-	using WelbeVel.Modules.Database.Models;
 
 	/// <summary>
 	/// Shows or hides its ButtonView when DisableButtonSignal names that view's button type.

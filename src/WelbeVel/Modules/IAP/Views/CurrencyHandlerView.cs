@@ -12,6 +12,8 @@ namespace WelbeVel.Modules.IAP.Views
         /// </summary>
         public event Action<int> OnAddCurrency;
 
+        private CurrencyPack[] _currencyPacks;
+
         public CurrencyHandlerView() : base()
         {
 
@@ -19,12 +21,23 @@ namespace WelbeVel.Modules.IAP.Views
 
         internal override void OnPurchased(string purchaseID)
         {
-            
+            for (int i = 0; i < _currencyPacks.Length; i++)
+            {
+                CurrencyPack pack = _currencyPacks[i];
+
+                if (pack.PackID != purchaseID)
+                    continue;
+
+                if (pack.IsRemoveAd)
+                    RemoveAds();
+                else
+                    AddCurrency(pack.Amount);
+            }
         }
 
         internal void SetCurrencyPacks(CurrencyPack[] collection)
         {
-            
+            _currencyPacks = collection;
         }
 
         public void AddCurrency(int amount)

@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using WelbeVel.Billing;
-using WelbeVel.Common.Utilities;
 using WelbeVel.Modules.Core.Views;
+using WelbeVel.Modules.IAP.Config;
 using WelbeVel.Modules.PersistantData.Config;
 
 namespace WelbeVel.Modules.IAP.Views
@@ -15,6 +15,9 @@ namespace WelbeVel.Modules.IAP.Views
     public class IAPItemMediator : BaseMediator
     {
         private IAPItemView _view;
+
+        [Inject] public IIAPEventListener _eventListener { get; set; }
+
         public IAPItemMediator() : base() { }
 
         public override void PreRegister()
@@ -42,6 +45,7 @@ namespace WelbeVel.Modules.IAP.Views
 
         private void OnPurchaseItem(string iapItemID)
         {
+            _eventListener.Purchase(new IAPItem(iapItemID, string.Empty, string.Empty, string.Empty));
         }
     }
 }

@@ -46,7 +46,7 @@ namespace WelbeVel.Modules.IAP.Views
 
             // The banner is hidden while the store is open and shown again when it closes, even if
             // nobody handled the click.
-            if (_action == ActionType.Hide)
+            if (_action == ActionType.Hide && !WelbeVelSystem.IsAdRemovalBought)
             {
                 AdsHandler.Instance.ShowBannerAd();
             }

@@ -53,11 +53,7 @@ namespace WelbeVel.Modules.PersistantData.Views
             
             _min = 0;
             _max = expRange;
-            _curExp = exp - curExp;
-            
-            _view.SetMinValue(_min);
-            _view.SetMaxValue(_max);
-            _view.onExperienceChanged(_curExp);
+            _curExp = exp - maxExp;
             
             //Set Level
             if(_experience.Level >= _experience.MaxLevel)
@@ -68,6 +64,10 @@ namespace WelbeVel.Modules.PersistantData.Views
             {
                 _view.SetLevelText(_experience.Level.ToString());
             }
+            
+            _view.SetMinValue(_min);
+            _view.SetMaxValue(_max);
+            _view.onExperienceChanged(_curExp);
         }
         
         private void onLevelUp()

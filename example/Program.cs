@@ -1,0 +1,51 @@
+using System;
+using UnityEngine;
+using WelbeVel.Modules.Main.Views;
+
+/// <summary>
+/// Does the engine's part for the start: builds the Main scene, runs frames until loading ends,
+/// presses Start, and prints what it sees.
+/// </summary>
+public static class Program
+{
+    public static void Main()
+    {
+        Console.WriteLine("== J1 Boot: building the Main scene");
+        MainScene main = Scenes.BuildMain();
+
+        int frame = 0;
+        while (main.LoadingBar.activeSelf && frame < 1000)
+        {
+            if (frame % 50 == 0)
+                Console.WriteLine("frame " + frame + ": loading bar " + main.LoadingImage.fillAmount.ToString("0.00"));
+            EngineHost.RunFrames(1);
+            frame++;
+        }
+
+        Console.WriteLine("frame " + frame + ": loading bar " + main.LoadingImage.fillAmount.ToString("0.00")
+                          + ", loading bar shown: " + main.LoadingBar.activeSelf);
+        Console.WriteLine("scenes loaded: " + string.Join(", ", EngineHost.LoadedScenes));
+        Console.WriteLine("horses in the database: " + HorseFactory.GetMaxHorses());
+        Console.WriteLine("start button shown: " + main.StartButton.gameObject.activeSelf);
+
+        Console.WriteLine("== J2 Start the game: clicking Start");
+        main.StartButton.onClick.Invoke();
+        EngineHost.RunFrames(1);
+        Console.WriteLine("scenes loaded: " + string.Join(", ", EngineHost.LoadedScenes));
+        Console.WriteLine("start button interactable: " + main.StartButton.interactable);
+
+        Console.WriteLine("clicking Start again");
+        main.StartButton.onClick.Invoke();
+        EngineHost.RunFrames(1);
+        Console.WriteLine("MainMenu loads: " + EngineHost.LoadedScenes.FindAll(s => s == "MainMenu").Count);
+
+        Console.WriteLine("== J3 Quit prompt: Escape released");
+        EngineHost.PressKeyUp(KeyCode.Escape);
+        EngineHost.RunFrames(1);
+        Console.WriteLine("quit confirmation shown: " + Scenes.Notifications.QuitPanel.activeSelf);
+        Console.WriteLine("cancel");
+        Scenes.Notifications.CancelButton.onClick.Invoke();
+        Console.WriteLine("quit confirmation shown: " + Scenes.Notifications.QuitPanel.activeSelf
+                          + ", quit requested: " + EngineHost.QuitRequested);
+    }
+}

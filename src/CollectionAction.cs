@@ -1,0 +1,8 @@
+/// <summary>
+/// What happened to a stable collection.
+/// </summary>
+public enum CollectionAction
+{
+    Added,
+    Removed
+}

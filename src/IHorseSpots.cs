@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Head and body spot sprites of a horse.
+/// </summary>
+public interface IHorseSpots
+{
+    Sprite HeadSpots { get; }
+
+    Sprite BodySpots { get; }
+}

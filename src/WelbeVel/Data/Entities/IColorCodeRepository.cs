@@ -1,0 +1,7 @@
+namespace WelbeVel.Data.Entities
+{
+    public interface IColorCodeRepository
+    {
+        ColorCode Get(string colorID);
+    }
+}

@@ -1,0 +1,7 @@
+namespace WelbeVel.Data.Images
+{
+    public interface IAtlasInfoRepository
+    {
+        IAtlasInfo Get(string atlasName);
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace WelbeVel.Data.Images
+{
+    public interface ISpriteInfo
+    {
+        Sprite TargetSprite { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace WelbeVel.Data.Images
+{
+    public interface ISpriteInfoRepository
+    {
+        ISpriteInfo Get(string spriteName);
+    }
+}

@@ -1,0 +1,8 @@
+namespace WelbeVel.Modules.MiniGames.Config {
+    /// <summary>
+    /// Marks the view that runs a mini-game.
+    /// </summary>
+    public interface IMiniGame {
+
+    }
+}

@@ -1,0 +1,9 @@
+namespace WelbeVel.Notifications.Api
+{
+    /// <summary>
+    /// A notification service that NotificationFactoryBase finds by type and creates.
+    /// </summary>
+    public interface INotificationService
+    {
+    }
+}

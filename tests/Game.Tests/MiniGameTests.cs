@@ -1,0 +1,403 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Assets.PrincessCastleStory.Scripts.Tabs;
+using Assets.PrinsesCastleStory.Scripts.Modules.MiniGames.Common;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using WelbeVel.HorseBraiding.Drag;
+using WelbeVel.HorseBraiding.SaveLoad;
+using WelbeVel.Modules.Ads.Config;
+using WelbeVel.Modules.Ads.Views;
+using WelbeVel.Modules.Common;
+using WelbeVel.Modules.MainMenu.Config;
+using WelbeVel.Modules.MiniGames.Config;
+using WelbeVel.Modules.Objectives.Config;
+using WelbeVel.Modules.PersistantData.Config;
+using Xunit;
+
+namespace Game.Tests
+{
+    [Collection("Engine")]
+    public class MiniGameTests
+    {
+        [Fact]
+        public void J6_PlayMiniGame_StepsTriggersTimersResetEnd_ScoresAwardsAndRemovesRoot()
+        {
+            Modules modules = Modules.Build();
+            Horse horse = CurrentHorse(1);
+            MiniGameScene scene = MiniGameScene.Build("Braiding", MiniGameName.Braiding, 4, 0.1f, 0.2f);
+            EngineHost.RunFrames(1);
+
+            // Steps: first shown with prev disabled; next moves on and disables itself at the end.
+            Assert.True(scene.Step1.activeSelf && !scene.Step2.activeSelf);
+            Assert.False(scene.Prev.gameObject.activeSelf);
+            Assert.True(scene.Next.gameObject.activeSelf);
+            scene.Next.onClick.Invoke();
+            Assert.True(!scene.Step1.activeSelf && scene.Step2.activeSelf && !scene.Icon1.enabled);
+            Assert.True(scene.Prev.gameObject.activeSelf);
+            Assert.False(scene.Next.gameObject.activeSelf);
+            scene.Prev.onClick.Invoke();
+            Assert.True(scene.Step1.activeSelf && !scene.Step2.activeSelf);
+            scene.Next.onClick.Invoke();
+            scene.Reset.onClick.Invoke();
+            Assert.True(scene.Step1.activeSelf && !scene.Step2.activeSelf);
+            Assert.False(scene.Prev.gameObject.activeSelf);
+
+            // The 2D trigger starts both timer actions and pauses them on exit; the button trigger
+            // starts them again. They report progress, complete their states and show the tick.
+            List<float> progress = new List<float>();
+            scene.ShortTimer.OnProgress += p => progress.Add(p.Percentage);
+            List<IState> done = new List<IState>();
+            scene.ShortTimer.OnCompleted += done.Add;
+            scene.LongTimer.OnCompleted += done.Add;
+            bool allDone = false;
+            ((ICompletable)scene.Game).OnCompleted += () => allDone = true;
+            Collider2D hand = new GameObject("Hand").AddComponent<Collider2D>();
+            EngineHost.SendMessage(scene.Sponge, "OnTriggerEnter2D", hand);
+            EngineHost.RunFrames(2);
+            EngineHost.SendMessage(scene.Sponge, "OnTriggerExit2D", hand);
+            EngineHost.RunFrames(1);
+            float paused = progress[progress.Count - 1];
+            EngineHost.RunFrames(3);
+            Assert.InRange(paused, 1f, 99f);
+            Assert.Equal(paused, progress[progress.Count - 1]);
+            scene.Brush.onClick.Invoke();
+            EngineHost.RunFrames(12);
+            Assert.Equal(new IState[] { scene.ShortTimer, scene.LongTimer }, done);
+            Assert.Equal(100f, progress[progress.Count - 1]);
+            Assert.True(scene.Tick.activeSelf);
+            Assert.True(allDone);
+
+            int gold = modules.Currency.Amount;
+            int xp = modules.Experience.EXP;
+            scene.End.onClick.Invoke();
+
+            MiniGameData data = Global.ReturnDataWithName(MiniGameName.Braiding);
+            Assert.Equal(1, AdsHandler.Instance.AdsRequested);
+            Assert.Equal(4, horse.GetManeID());
+            Assert.True(File.Exists(Application.persistentDataPath + "SaveGame.sav"));
+            Assert.Equal(Stars(1f, 3), Array.ConvertAll(scene.Stars, star => star.fillAmount));
+            Assert.Equal(Math.Min(gold + (int)data.MaximumGold, Global.CurrencyMax), modules.Currency.Amount);
+            Assert.Equal(xp + (int)data.MaximumXP, modules.Experience.EXP);
+            EngineHost.RunFrames(1);
+            Assert.Null(UnityEngine.Object.FindObjectOfType<MiniGameRoot>());
+            Assert.NotNull(UnityEngine.Object.FindObjectOfType<MainMenuRoot>());
+        }
+
+        [Fact]
+        public void J6_EndingWithStatesUndone_ScoresHalf_KeepsTheOldMane()
+        {
+            Modules modules = Modules.Build();
+            Horse horse = CurrentHorse(1);
+            MiniGameScene scene = MiniGameScene.Build("Spa", MiniGameName.Spa, 4, 0.1f, 10f);
+            EngineHost.RunFrames(1);
+            scene.Brush.onClick.Invoke();
+            EngineHost.RunFrames(10);
+            int gold = modules.Currency.Amount;
+
+            scene.End.onClick.Invoke();
+
+            MiniGameData data = Global.ReturnDataWithName(MiniGameName.Spa);
+            Assert.Equal(1, horse.GetManeID());
+            Assert.Equal(Stars(0.5f, 3), Array.ConvertAll(scene.Stars, star => star.fillAmount));
+            Assert.Equal(gold + (int)Math.Round(data.MaximumGold / 2), modules.Currency.Amount);
+        }
+
+        [Theory]
+        [InlineData(4, 3, 200f, 150f, 3f)]
+        [InlineData(2, 2, 50f, 50f, 4f)]
+        [InlineData(3, 0, 90f, 0f, 0f)]
+        public void Result_ScalesPrizeAndStarsByCompletedShare(int total, int completed, float prize, float expectedPrize, float expectedStars)
+        {
+            Result result = new Result(MiniGameName.Braiding, total, completed);
+
+            Assert.Equal(expectedPrize, result.CalculateResult(prize), 3);
+            Assert.Equal(expectedStars, result.CalculateStars(4f), 3);
+            Assert.Equal(expectedPrize == prize, result.Percentage == 100);
+        }
+
+        [Theory]
+        [InlineData(0f, 5f, 2.5f, 0.5f, 50f)]
+        [InlineData(0f, 1f, 1.1f, 1f, 100f)]
+        [InlineData(0f, 1f, -0.1f, 0f, 0f)]
+        [InlineData(0f, 3f, 2f, 0.6667f, 66.667f)]
+        public void Progress_IsTheClampedShareOfItsRange(float min, float max, float value, float expectedValue, float expectedPercentage)
+        {
+            Progress progress = new Progress(min, max, value);
+
+            Assert.Equal(expectedValue, progress.ProgressValue, 3);
+            Assert.Equal(expectedPercentage, progress.Percentage, 2);
+        }
+
+        [Fact]
+        public void J18_DragReactions_CloneFollowSnapBackReplaceRemoveSwitchTab()
+        {
+            EngineHost.Reset();
+            GameObject canvas = new GameObject("Canvas");
+            GameObject slot = new GameObject("Slot");
+            slot.transform.SetParent(canvas.transform);
+            GameObject container = new GameObject("Container");
+            container.transform.SetParent(canvas.transform);
+
+            // Clone on begin, follow the pointer while dragging, snap back on release.
+            GameObject item = Child(slot, "Item");
+            item.transform.position = new Vector3(1f, 2f, 0f);
+            CloneDrag clone = item.AddComponent<CloneDrag>();
+            clone._container = container;
+            PositionShiftDrag follow = item.AddComponent<PositionShiftDrag>();
+            SnapBack snap = item.AddComponent<SnapBack>();
+            BaseDrag drag = item.AddComponent<BaseDrag>();
+            drag._startDragReaction = clone;
+            drag._dragReaction = follow;
+            drag._endDragReaction = snap;
+            item.SetActive(true);
+            EngineHost.RunFrames(1);
+
+            EngineHost.SendEvent(item, "OnBeginDrag", new PointerEventData());
+            Assert.Same(container.transform, item.transform.parent);
+            Assert.Equal(1, slot.transform.childCount);
+            Assert.Equal(new Vector3(1f, 2f, 0f), slot.transform.GetChild(0).position);
+
+            EngineHost.SetMousePosition(new Vector3(5f, 6f, 0f));
+            EngineHost.SendEvent(item, "OnDrag", new PointerEventData());
+            Assert.Equal(new Vector3(5f, 6f, 0f), item.transform.position);
+
+            EngineHost.SendEvent(item, "OnEndDrag", new PointerEventData());
+            Assert.Equal(new Vector3(1f, 2f, 0f), item.transform.position);
+
+            // The begin reaction fires once: a second drag leaves no second copy.
+            EngineHost.SendEvent(item, "OnBeginDrag", new PointerEventData());
+            Assert.Equal(1, slot.transform.childCount);
+
+            // Dropping a sprite on the mane shows it and uses up the dragged piece.
+            Image mane = new GameObject("Mane").AddComponent<Image>();
+            Sprite braid = Sprite.Create(new Texture2D(1, 1), new Rect(0f, 0f, 1f, 1f), new Vector2(0.5f, 0.5f));
+            GameObject piece = Child(canvas, "Piece");
+            ReplaceImage replace = piece.AddComponent<ReplaceImage>();
+            replace._target = mane;
+            replace._sprite = braid;
+            piece.AddComponent<BaseDrag>()._endDragReaction = replace;
+            piece.SetActive(true);
+            EngineHost.SendEvent(piece, "OnEndDrag", new PointerEventData());
+            EngineHost.RunFrames(1);
+            Assert.Same(braid, mane.sprite);
+            Assert.True(mane.enabled);
+            Assert.True(Removed(piece));
+
+            // A piece released outside its collider is removed; one inside stays.
+            Collider2D horse = new GameObject("Horse").AddComponent<Collider2D>();
+            GameObject outside = Removable(canvas, "Outside", horse);
+            GameObject inside = Removable(canvas, "Inside", horse);
+            EngineHost.SendMessage(inside, "OnTriggerEnter2D", horse);
+            EngineHost.SendEvent(outside, "OnEndDrag", new PointerEventData());
+            EngineHost.SendEvent(inside, "OnEndDrag", new PointerEventData());
+            EngineHost.RunFrames(1);
+            Assert.True(Removed(outside));
+            Assert.False(Removed(inside));
+
+            // Dropping on a closed tab opens it through the tab manager; on an open one closes it.
+            TabManager tabs = new GameObject("Tabs").AddComponent<TabManager>();
+            SelectableTab tab = new GameObject("Tab").AddComponent<SelectableTab>();
+            GameObject opener = TabDropper(canvas, tabs, tab);
+            GameObject closer = TabDropper(canvas, tabs, tab);
+            EngineHost.SendEvent(opener, "OnEndDrag", new PointerEventData());
+            Assert.True(tab.ActiveState());
+            EngineHost.SendEvent(closer, "OnEndDrag", new PointerEventData());
+            EngineHost.RunFrames(1);
+            Assert.False(tab.ActiveState());
+            Assert.True(Removed(opener) && Removed(closer));
+        }
+
+        [Fact]
+        public void J19_EventActionsTabsAndAnimation_DoWhatTheirCodeSays()
+        {
+            EngineHost.Reset();
+            GameObject brush = new GameObject("Brush");
+            brush.tag = "Brush";
+
+            // Two collision actions grouped: each completes when the brush touches it.
+            CollisionAction first = new GameObject("First").AddComponent<CollisionAction>();
+            first._targetTag = "Brush";
+            CollisionAction second = new GameObject("Second").AddComponent<CollisionAction>();
+            second._targetTag = "Brush";
+            GameObject groupObject = new GameObject("Group");
+            groupObject.SetActive(false);
+            ActionGroup group = groupObject.AddComponent<ActionGroup>();
+            group._actionList = new EventAction[] { first, second };
+            groupObject.SetActive(true);
+
+            // The hair moves under the horse when the group completes; the comb is hidden past 50 %.
+            GameObject horse = new GameObject("Horse");
+            GameObject hair = new GameObject("Hair");
+            hair.SetActive(false);
+            ChangeParentAction changeParent = hair.AddComponent<ChangeParentAction>();
+            changeParent._activationAction = group;
+            changeParent._targetObject = horse;
+            hair.SetActive(true);
+            GameObject comb = new GameObject("Comb");
+            BaseTarget combTarget = comb.AddComponent<BaseTarget>();
+            GameObject disablerObject = new GameObject("Disabler");
+            disablerObject.SetActive(false);
+            DisableTargetAction disabler = disablerObject.AddComponent<DisableTargetAction>();
+            disabler._activationAction = group;
+            disabler._target = combTarget;
+            disablerObject.SetActive(true);
+            disabler.ActiveState = true;
+
+            List<float> reported = new List<float>();
+            group.ActionEvent += progress => reported.Add(progress.Percentage);
+            Collider2D brushCollider = brush.AddComponent<Collider2D>();
+
+            EngineHost.SendMessage(first.gameObject, "OnTriggerEnter2D", brushCollider);
+            Assert.Equal(new[] { 50f }, reported);
+            Assert.False(group.IsComplete);
+            Assert.True(comb.activeSelf);
+            Assert.Null(hair.transform.parent);
+
+            EngineHost.SendMessage(second.gameObject, "OnTriggerEnter2D", brushCollider);
+            Assert.Equal(new[] { 50f, 100f }, reported);
+            Assert.True(group.IsComplete);
+            Assert.False(comb.activeSelf);
+            Assert.Same(horse.transform, hair.transform.parent);
+
+            // TabStep wraps with looping and stays at the edge without.
+            TabManager manager = new GameObject("Tabs").AddComponent<TabManager>();
+            Tab[] tabs = { Tab("A"), Tab("B"), Tab("C") };
+            TabStep step = new GameObject("Step").AddComponent<TabStep>();
+            step._tabManager = manager;
+            step._tabList = tabs;
+            step._tabPosition = 2;
+            step._loop = true;
+            step.NextTab();
+            Assert.Equal(0, step._tabPosition);
+            Assert.True(tabs[0].ActiveState());
+            step._loop = false;
+            step.PreviousTab();
+            Assert.Equal(0, step._tabPosition);
+            step.SwitchTab(2);
+            step.NextTab();
+            step.Continue();
+            Assert.Equal(2, step._tabPosition);
+            Assert.True(tabs[2].ActiveState());
+            Assert.False(tabs[0].ActiveState());
+
+            // A scale animation grows to its target over the time given, and resets to its start.
+            GameObject star = new GameObject("Star");
+            star.SetActive(false);
+            ScaleAnimation grow = star.AddComponent<ScaleAnimation>();
+            EngineHost.SetField(grow, "_targetScale", new Vector3(2f, 2f, 2f));
+            star.SetActive(true);
+            grow.StartAnimation(0.1f);
+            EngineHost.RunFrames(2);
+            Assert.InRange(star.transform.localScale.x, 1.01f, 1.99f);
+            EngineHost.RunFrames(5);
+            Assert.Equal(new Vector3(2f, 2f, 2f), star.transform.localScale);
+            grow.ResetAnimation();
+            Assert.Equal(new Vector3(1f, 1f, 1f), star.transform.localScale);
+        }
+
+        /// <summary>
+        /// The game as far as a mini-game starts: the Main scene boots and loads the modules (the
+        /// PersistantData scene with gold and XP, the Ads scene with its ad player), then Start
+        /// loads the MainMenu scene.
+        /// </summary>
+        private class Modules
+        {
+            public ICurrency Currency;
+            public IExperience Experience;
+
+            public static Modules Build()
+            {
+                EngineHost.Reset();
+                AdsHandler.Reset();
+                Persistance.DeleteSave();
+                EngineHost.RegisterScene("PersistantData", () => new GameObject("PersistantData").AddComponent<PersistantDataRoot>());
+                EngineHost.RegisterScene("Ads", () =>
+                {
+                    GameObject ads = new GameObject("Ads");
+                    ads.AddComponent<AdsRoot>();
+                    MiniGameScene.Add<AdsView>(ads, "AdsSystem", go => go.AddComponent<WelbeVelSystem>().BlackScreen = new GameObject("BlackScreen"), null);
+                });
+                MainScene main = Scenes.BuildMain();
+                for (int frame = 0; frame < 1000 && !main.StartButton.gameObject.activeSelf; frame++)
+                {
+                    EngineHost.RunFrames(1);
+                }
+                main.StartButton.onClick.Invoke();
+                EngineHost.RunFrames(1);
+
+                Modules modules = new Modules();
+                modules.Currency = main.Root.context.injectionBinder.GetInstance<ICurrency>();
+                modules.Experience = main.Root.context.injectionBinder.GetInstance<IExperience>();
+                return modules;
+            }
+        }
+
+        /// <summary>
+        /// How full each star image should be for a completed share, out of the settings' stars.
+        /// </summary>
+        private static float[] Stars(float share, int images)
+        {
+            float[] fills = new float[images];
+            for (int i = 0; i < images; i++)
+            {
+                fills[i] = Math.Clamp(share * Global.MaxStars - i, 0f, 1f);
+            }
+            return fills;
+        }
+
+        private static Horse CurrentHorse(int maneID)
+        {
+            Horse horse = new Horse();
+            horse.SetName("Star");
+            horse.SetManeID(maneID);
+            Persistance.SetCurrentHorse(horse);
+            return horse;
+        }
+
+        /// <summary>
+        /// A destroyed object leaves the hierarchy it was in.
+        /// </summary>
+        private static bool Removed(GameObject go)
+        {
+            return go.transform.parent == null;
+        }
+
+        private static GameObject Child(GameObject parent, string name)
+        {
+            GameObject go = new GameObject(name);
+            go.SetActive(false);
+            go.transform.SetParent(parent.transform);
+            return go;
+        }
+
+        private static GameObject Removable(GameObject parent, string name, Collider2D target)
+        {
+            GameObject go = Child(parent, name);
+            go.AddComponent<Collider2D>();
+            CollisionRemoveDrag remove = go.AddComponent<CollisionRemoveDrag>();
+            remove._colliderTarget = target;
+            go.AddComponent<BaseDrag>()._endDragReaction = remove;
+            go.SetActive(true);
+            return go;
+        }
+
+        private static GameObject TabDropper(GameObject parent, TabManager tabs, Tab tab)
+        {
+            GameObject go = Child(parent, "TabDropper");
+            SwitchTabDrag switchTab = go.AddComponent<SwitchTabDrag>();
+            switchTab._tabManager = tabs;
+            switchTab._tabSelect = tab;
+            go.AddComponent<BaseDrag>()._endDragReaction = switchTab;
+            go.SetActive(true);
+            return go;
+        }
+
+        private static Tab Tab(string name)
+        {
+            return new GameObject(name).AddComponent<SelectableTab>();
+        }
+    }
+}

@@ -1,0 +1,522 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using UnityEngine.UI;
+using WelbeVel.HorseBraiding.SaveLoad;
+using WelbeVel.Modules.Common;
+using WelbeVel.Modules.Database.Views;
+using WelbeVel.Modules.IAP.Config;
+using WelbeVel.Modules.Main.Config;
+using WelbeVel.Modules.PersistantData.Config;
+using WelbeVel.Modules.PersistantData.Views;
+using Xunit;
+using Zenrodor;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// J8–J12: gold and experience, the shop, backgrounds, dress-up and hire, screenshots. Every
+    /// test starts Main (the first context) and loads the PersistantData scene through
+    /// LoadPersistantDataSignal, as the boot does.
+    /// </summary>
+    [Collection("Engine")]
+    public class PersistTests
+    {
+        #region SCENES
+
+        private GameObject _mainRoot;
+        private GameObject _dataRoot;
+        private Text _goldText;
+        private Image _goldBar;
+        private Button _storeButton;
+        private Text _levelText;
+        private Text _experienceText;
+        private Image _experienceBar;
+        private AddCurrencyView _addCurrency;
+
+        private static T Add<T>(GameObject parent, string name, params (string field, object value)[] fields) where T : Component
+        {
+            var go = new GameObject(name);
+            go.SetActive(false);
+            if (parent != null)
+            {
+                go.transform.SetParent(parent.transform);
+            }
+            T component = go.AddComponent<T>();
+            foreach (var (field, value) in fields)
+            {
+                EngineHost.SetField(component, field, value);
+            }
+            go.SetActive(true);
+            return component;
+        }
+
+        /// <summary>
+        /// Main, then the PersistantData scene (root, gold view, experience view, add-currency
+        /// view) loaded by Main's own LoadPersistantDataSignal.
+        /// </summary>
+        private void StartGame()
+        {
+            EngineHost.RegisterScene("PersistantData", BuildPersistantData);
+            _mainRoot = new GameObject("Main");
+            MainRoot main = _mainRoot.AddComponent<MainRoot>();
+            main.context.injectionBinder.GetInstance<LoadPersistantDataSignal>().Dispatch();
+            EngineHost.RunFrames(1);
+        }
+
+        private void BuildPersistantData()
+        {
+            _dataRoot = new GameObject("PersistantData");
+            _dataRoot.AddComponent<PersistantDataRoot>();
+
+            _goldText = Add<Text>(_dataRoot, "GoldText");
+            _goldBar = Add<Image>(_dataRoot, "GoldBar");
+            _storeButton = Add<Button>(_dataRoot, "StoreButton");
+            Add<BaseGoldView>(_dataRoot, "Gold", ("_goldText", _goldText), ("_goldBar", _goldBar), ("_storeButton", _storeButton));
+
+            _levelText = Add<Text>(_dataRoot, "LevelText");
+            _experienceText = Add<Text>(_dataRoot, "ExperienceText");
+            _experienceBar = Add<Image>(_dataRoot, "ExperienceBar");
+            Add<ExperienceImageView>(_dataRoot, "Experience", ("_levelText", _levelText), ("_experienceText", _experienceText), ("_experienceBar", _experienceBar));
+
+            _addCurrency = Add<AddCurrencyView>(_dataRoot, "AddCurrency");
+        }
+
+        private T Get<T>()
+        {
+            return _mainRoot.GetComponent<MainRoot>().context.injectionBinder.GetInstance<T>();
+        }
+
+        private void Restart()
+        {
+            UnityEngine.Object.Destroy(_dataRoot);
+            UnityEngine.Object.Destroy(_mainRoot);
+            EngineHost.RunFrames(1);
+            StartGame();
+        }
+
+        private void NewGame()
+        {
+            EngineHost.Reset();
+            Persistance.DeleteSave();
+            StartGame();
+        }
+
+        #endregion SCENES
+
+        #region J8
+
+        [Fact]
+        public void J8_GoldAndExperience_FollowEveryChange_AndSurviveARestart()
+        {
+            NewGame();
+            int min = Global.CurrencyMin;
+            int max = Global.CurrencyMax;
+            int[] levels = Global.ExperienceArray;
+            Assert.Equal(min.ToString(), _goldText.text);
+
+            _addCurrency.AddCurrency(40);
+            Assert.Equal((min + 40).ToString(), _goldText.text);
+            Assert.Equal(40f / (max - min), _goldBar.fillAmount, 3);
+            _addCurrency.AddCurrency(max);
+            Assert.Equal(max.ToString(), _goldText.text);
+            _addCurrency.RemoveCurrency(max - min - 25);
+            Assert.Equal((min + 25).ToString(), _goldText.text);
+
+            var experience = Get<IExperience>();
+            int levelUps = 0;
+            experience.OnLevelUp += () => levelUps++;
+            Assert.Equal("1", _levelText.text);
+            // Halfway into level 2, which the array's first entry starts.
+            experience.Add(levels[0] + (levels[1] - levels[0]) / 2);
+            Assert.Equal(2, experience.Level);
+            Assert.Equal(1, levelUps);
+            Assert.Equal("2", _levelText.text);
+            Assert.Equal(0.5f, _experienceBar.fillAmount, 1);
+            // The text counts down the experience still needed for the next level.
+            Assert.Equal((levels[1] - experience.EXP).ToString(), _experienceText.text);
+            experience.Add(levels[levels.Length - 1]);
+            Assert.Equal("MAX", _levelText.text);
+            Assert.Equal("MAX", _experienceText.text);
+
+            bool storeShown = false;
+            Get<ShowIAPStoreSignal>().AddListener(() => storeShown = true);
+            _storeButton.onClick.Invoke();
+            Assert.True(storeShown);
+
+            int xp = experience.EXP;
+            Restart();
+            Assert.Equal((min + 25).ToString(), _goldText.text);
+            Assert.Equal(min + 25, Get<ICurrency>().Amount);
+            Assert.Equal(xp, Get<IExperience>().EXP);
+            Assert.Equal("MAX", _levelText.text);
+        }
+
+        [Fact]
+        public void J8_Slip_RemovingMoreGoldThanThereIs_IsRefused()
+        {
+            NewGame();
+            _addCurrency.AddCurrency(10);
+
+            _addCurrency.RemoveCurrency(11 + Global.CurrencyMin);
+
+            Assert.Equal(Global.CurrencyMin + 10, Get<ICurrency>().Amount);
+            Assert.Equal((Global.CurrencyMin + 10).ToString(), _goldText.text);
+        }
+
+        #endregion J8
+
+        #region J9
+
+        private BuyNotification _buyNotification;
+        private GameObject _thankYou;
+        private GameObject _notEnoughMoney;
+
+        private void BuildShop()
+        {
+            var shop = new GameObject("Shop");
+            ItemStoreView store = Add<ItemStoreView>(shop, "ItemStore");
+            _thankYou = new GameObject("ThankYou");
+            _thankYou.SetActive(false);
+            _notEnoughMoney = new GameObject("NotEnoughMoney");
+            _notEnoughMoney.SetActive(false);
+            _buyNotification = Add<BuyNotification>(shop, "BuyNotification");
+            _buyNotification._itemStore = store;
+            _buyNotification._thankYouNotification = _thankYou;
+            _buyNotification._notEnoughMoneyNotification = _notEnoughMoney;
+            _buyNotification.gameObject.SetActive(false);
+        }
+
+        private GameItem AddGameItem(UnlockItem item, int price)
+        {
+            return Add<GameItem>(_buyNotification.transform.parent.gameObject, "GameItem", ("m_price", price), ("_item", item),
+                ("_button", Add<Button>(null, "Button")), ("_buyNotification", _buyNotification));
+        }
+
+        private static int UniqueID()
+        {
+            // Persistance keeps its lists for the whole process, so every test buys fresh ids.
+            return Guid.NewGuid().GetHashCode() & 0x7fffffff;
+        }
+
+        [Fact]
+        public void J9_Shop_EnoughGold_TakesGoldUnlocksAndSaves()
+        {
+            NewGame();
+            BuildShop();
+            _addCurrency.AddCurrency(100);
+            int backgroundID = UniqueID();
+            BackgroundItem background = Add<BackgroundItem>(null, "BackgroundItem", ("_backgroundID", backgroundID));
+            GameItem item = AddGameItem(background, 30);
+            PurchaseDressup locked = Add<PurchaseDressup>(null, "PurchaseDressup", ("_item", background),
+                ("_lock", new GameObject("Lock")), ("_button", Add<Button>(null, "DressupButton")));
+            EngineHost.RunFrames(1);
+            Assert.True(locked._lock.activeSelf);
+
+            item.BuyItem();
+            Assert.True(_buyNotification.gameObject.activeSelf);
+            _buyNotification.BuyItem();
+
+            int min = Global.CurrencyMin;
+            Assert.Equal(min + 70, Get<ICurrency>().Amount);
+            Assert.Equal((min + 70).ToString(), _goldText.text);
+            Assert.True(Persistance.IsBackgroundOwned(backgroundID));
+            Assert.True(_thankYou.activeSelf);
+            Assert.False(item.gameObject.activeSelf);
+            Assert.True(locked._button.interactable);
+            Assert.True(Persistance.LoadPurchases());
+            Assert.True(Persistance.IsBackgroundOwned(backgroundID));
+            PurchaseDressup owned = Add<PurchaseDressup>(null, "OwnedDressup", ("_item", background),
+                ("_lock", new GameObject("OwnedLock")), ("_button", Add<Button>(null, "OwnedButton")));
+            EngineHost.RunFrames(1);
+            Assert.False(owned._lock.activeSelf);
+
+            // A bought horse is saved and gets its stable through CreateNewStableSignal.
+            BaseHorse stabled = null;
+            Get<CreateNewStableSignal>().AddListener(horse => stabled = horse);
+            int horses = Persistance.HorseList.Count;
+            HorseItem horseItem = Add<HorseItem>(null, "HorseItem");
+            horseItem._horseID = 2;
+            horseItem._itemStore = _buyNotification._itemStore;
+            Button horseButton = Add<Button>(null, "HorseButton");
+            ShopItem shopItem = Add<ShopItem>(_buyNotification.transform.parent.gameObject, "ShopItem", ("m_price", 20), ("_item", horseItem),
+                ("_name", Add<Text>(null, "Name")), ("_price", Add<Text>(null, "Price")), ("_button", horseButton),
+                ("_buyIcon", new GameObject("BuyIcon")), ("_buyNotification", _buyNotification));
+            shopItem.BuyItem();
+            _buyNotification.BuyItem();
+            Assert.Equal(min + 50, Get<ICurrency>().Amount);
+            Assert.False(horseButton.interactable);
+            Assert.Equal(2, stabled.GetID());
+            Assert.Equal(horses + 1, Persistance.HorseList.Count);
+        }
+
+        [Fact]
+        public void J9_Slip_TooLittleGold_ShowsNotEnoughMoney_AndTakesNothing()
+        {
+            NewGame();
+            BuildShop();
+            _addCurrency.AddCurrency(10);
+            int decorationID = UniqueID();
+            DecorationItem decoration = Add<DecorationItem>(null, "DecorationItem", ("_decorationID", decorationID));
+            GameItem item = AddGameItem(decoration, 30);
+
+            item.BuyItem();
+            _buyNotification.BuyItem();
+
+            Assert.True(_notEnoughMoney.activeSelf);
+            Assert.False(_thankYou.activeSelf);
+            Assert.Equal(Global.CurrencyMin + 10, Get<ICurrency>().Amount);
+            Assert.False(Persistance.IsDecorationOwned(decorationID));
+            Assert.True(item.gameObject.activeSelf);
+        }
+
+        #endregion J9
+
+        #region J10
+
+        [Fact]
+        public void J10_Backgrounds_WrapAround_SkipOutOfSeason_AndRefreshOnBuying()
+        {
+            NewGame();
+            int ownedID = UniqueID();
+            Persistance.AddBackground(ownedID);
+            int month = DateTime.Now.Month;
+
+            BaseBackground owned = AddBackground<BaseBackground>("Owned", ownedID);
+            // Starts the month after this one (January = 0), so it is out of season now.
+            TimedBackground outOfSeason = AddBackground<TimedBackground>("OutOfSeason", UniqueID());
+            outOfSeason._startMonth = (Date)month;
+            outOfSeason._endMonth = (Date)(month + 1);
+            BaseBackground unowned = AddBackground<BaseBackground>("Unowned", UniqueID());
+            TimedBackground inSeason = AddBackground<TimedBackground>("InSeason", UniqueID());
+            inSeason._startMonth = (Date)(month - 1);
+            inSeason._endMonth = (Date)month;
+
+            var image = Add<Image>(null, "Background");
+            var disabled = new Color(0.5f, 0.5f, 0.5f);
+            var lockIcon = new GameObject("Lock");
+            SwitchBackgrounds switcher = Add<SwitchBackgrounds>(null, "Switch", ("_image", image), ("_disabledColour", disabled),
+                ("_lock", lockIcon), ("_backgrounds", new[] { owned, outOfSeason, unowned, inSeason }));
+
+            switcher.NextBackground();
+            Assert.True(unowned.gameObject.activeSelf);
+            Assert.False(outOfSeason.gameObject.activeSelf);
+            Assert.Equal(disabled, image.color);
+            Assert.True(lockIcon.activeSelf);
+
+            switcher.NextBackground();
+            Assert.True(inSeason.gameObject.activeSelf);
+            switcher.NextBackground();
+            Assert.True(owned.gameObject.activeSelf);
+            Assert.Equal(new Color(1f, 1f, 1f), image.color);
+            Assert.False(lockIcon.activeSelf);
+
+            switcher.PreviousBackground();
+            Assert.True(inSeason.gameObject.activeSelf);
+            switcher.PreviousBackground();
+            Assert.True(unowned.gameObject.activeSelf);
+            switcher.PreviousBackground();
+            Assert.True(owned.gameObject.activeSelf);
+            switcher.PreviousBackground();
+            Assert.True(inSeason.gameObject.activeSelf);
+            switcher.PreviousBackground();
+            Assert.True(unowned.gameObject.activeSelf);
+
+            unowned.Item.ItemUnlock();
+            Assert.Equal(new Color(1f, 1f, 1f), image.color);
+            Assert.False(lockIcon.activeSelf);
+        }
+
+        private static T AddBackground<T>(string name, int id) where T : BaseBackground
+        {
+            var go = new GameObject(name);
+            go.SetActive(false);
+            BackgroundItem item = go.AddComponent<BackgroundItem>();
+            EngineHost.SetField(item, "_backgroundID", id);
+            T background = go.AddComponent<T>();
+            EngineHost.SetField(background, "_item", item);
+            return background;
+        }
+
+        #endregion J10
+
+        #region J11
+
+        private GameObject _dressupRoot;
+        private GirlSpawn _girlSpawn;
+        private GirlController _girlController;
+        private HirePanel _hirePanel;
+        private GameObject _hireConfirmation;
+        private int _failedPurchases;
+
+        /// <summary>
+        /// A girl with two clothing categories of three items each; the start outfit wears item 0
+        /// of category 0 and nothing of category 1.
+        /// </summary>
+        private static GameObject BuildGirlPrefab(string name)
+        {
+            var girl = new GameObject(name);
+            girl.SetActive(false);
+            var catagories = new List<Catagory>();
+            for (int c = 0; c < 2; c++)
+            {
+                var catagoryObject = new GameObject("Catagory" + c);
+                catagoryObject.transform.SetParent(girl.transform);
+                var items = new Item[3];
+                for (int i = 0; i < items.Length; i++)
+                {
+                    var itemObject = new GameObject("Item" + c + i);
+                    itemObject.transform.SetParent(catagoryObject.transform);
+                    items[i] = itemObject.AddComponent<ItemAppear>();
+                    itemObject.SetActive(false);
+                }
+                catagoryObject.SetActive(false);
+                Catagory catagory = catagoryObject.AddComponent<Catagory>();
+                catagory.ID = c;
+                catagory._itemList = items;
+                catagoryObject.SetActive(true);
+                catagories.Add(catagory);
+            }
+            SaveGirl save = girl.AddComponent<SaveGirl>();
+            save._catagories = catagories;
+            save._startGirl = new Girl(new List<ClothingCatagory>
+            {
+                new ClothingCatagory { ID = 0, item = 0 },
+                new ClothingCatagory { ID = 1, item = -1 }
+            });
+            girl.SetActive(true);
+            return girl;
+        }
+
+        private void BuildDressup()
+        {
+            _dressupRoot = new GameObject("Dressup");
+            _dressupRoot.AddComponent<DressupRoot>();
+            var container = new GameObject("Container");
+            container.transform.SetParent(_dressupRoot.transform);
+            var prefabs = new[] { BuildGirlPrefab("Girl0"), BuildGirlPrefab("Girl1") };
+            _girlSpawn = Add<GirlSpawn>(_dressupRoot, "GirlSpawn", ("container", container.transform), ("girlPrefabs", prefabs));
+            ReloadMainView reload = Add<ReloadMainView>(_dressupRoot, "Reload");
+            _girlController = Add<GirlController>(_dressupRoot, "GirlController", ("spawn", _girlSpawn), ("_reload", reload));
+            _hireConfirmation = new GameObject("HireConfirmation");
+            _hireConfirmation.SetActive(false);
+            _hirePanel = Add<HirePanel>(_dressupRoot, "HirePanel");
+            _hirePanel.girlSpawn = _girlSpawn;
+            _hirePanel.currencyView = Add<AddCurrencyView>(_dressupRoot, "Currency");
+            _hirePanel.hireConfirmation = _hireConfirmation;
+            _hirePanel.OnFailedPurchase = new UnityEngine.Events.UnityEvent();
+            _hirePanel.OnFailedPurchase.AddListener(() => _failedPurchases++);
+            EngineHost.RunFrames(2);
+        }
+
+        private Catagory ShownCatagory(int id)
+        {
+            return _girlSpawn.spawnedGirl.GetComponent<SaveGirl>()._catagories[id];
+        }
+
+        [Fact]
+        public void J11_Dressup_SavedOutfitComesBack_AndHiringSwapsTheGirl()
+        {
+            NewGame();
+            _addCurrency.AddCurrency(100);
+            BuildDressup();
+            Assert.Equal(0, ShownCatagory(0).CurrentItem);
+
+            _girlController.ChangeClothes(0, 2);
+            _girlController.ChangeClothes(1, 1);
+            Assert.True(ShownCatagory(0)._itemList[2].gameObject.activeSelf);
+            Assert.False(ShownCatagory(0)._itemList[0].gameObject.activeSelf);
+            bool reloaded = false;
+            Get<WelbeVel.Modules.MiniGames.Config.ReloadGirlSignal>().AddListener(() => reloaded = true);
+            _girlController.SaveGirl();
+            Assert.True(reloaded);
+
+            _girlSpawn.SpawnGirl(0);
+            EngineHost.RunFrames(2);
+            Assert.Equal(2, ShownCatagory(0).CurrentItem);
+            Assert.Equal(1, ShownCatagory(1).CurrentItem);
+            Assert.True(ShownCatagory(0)._itemList[2].gameObject.activeSelf);
+
+            _hirePanel.BuyGirl(1, 60);
+            Assert.True(_hireConfirmation.activeSelf);
+            _hirePanel.Purchase();
+            Assert.Equal(Global.CurrencyMin + 40, Get<ICurrency>().Amount);
+            Assert.Equal("Girl1(Clone)", _girlSpawn.spawnedGirl.name);
+            Assert.Equal(1, PlayerPrefs.GetInt("OwnedGirl", 0));
+        }
+
+        [Fact]
+        public void J11_Slip_HiringWithoutEnoughGold_RaisesFailedPurchase()
+        {
+            NewGame();
+            _addCurrency.AddCurrency(10);
+            BuildDressup();
+
+            _hirePanel.BuyGirl(1, 60);
+
+            Assert.Equal(1, _failedPurchases);
+            Assert.False(_hireConfirmation.activeSelf);
+            Assert.Equal(Global.CurrencyMin + 10, Get<ICurrency>().Amount);
+        }
+
+        #endregion J11
+
+        #region J12
+
+        [Fact]
+        public void J12_Screenshots_AreWrittenListedAndDeleted()
+        {
+            NewGame();
+            foreach (string directory in Directory.GetDirectories(Application.persistentDataPath))
+            {
+                Directory.Delete(directory, true);
+            }
+            var horse = new Horse();
+            horse.SetName("Star");
+            Persistance.SetCurrentHorse(horse);
+
+            var ui = new GameObject("UI");
+            var hide = Add<HideShowItems>(null, "Hide");
+            hide.objects = new[] { ui };
+            var show = Add<HideShowItems>(null, "Show");
+            show.objects = new[] { ui };
+            Screenshot screenshot = Add<Screenshot>(null, "Screenshot", ("_hide", hide), ("_show", show));
+            bool hiddenWhileTaken = false;
+            screenshot.OnComplete = new UnityEngine.Events.UnityEvent();
+            screenshot.OnComplete.AddListener(() => hiddenWhileTaken = !ui.activeSelf);
+
+            screenshot.StartScreenshot();
+            EngineHost.RunFrames(4);
+            Assert.True(hiddenWhileTaken);
+            Assert.True(ui.activeSelf);
+            screenshot.StartScreenshot();
+            EngineHost.RunFrames(4);
+            string folder = Path.Combine(Application.persistentDataPath, "Star");
+            Assert.True(File.Exists(Path.Combine(folder, "Horse0.png")));
+            Assert.True(File.Exists(Path.Combine(folder, "Horse1.png")));
+
+            var imagePrefab = new GameObject("ScreenshotImage");
+            imagePrefab.AddComponent<ScreenshotImage>()._image = imagePrefab.AddComponent<Image>();
+            var deleteNotification = new GameObject("DeleteNotification");
+            deleteNotification.SetActive(false);
+            LoadScreenshot gallery = Add<LoadScreenshot>(null, "Gallery", ("_defaultImage", imagePrefab),
+                ("_deleteNotification", deleteNotification), ("_waitTime", 0f));
+            EngineHost.RunFrames(5);
+            ScreenshotImage[] listed = gallery.GetComponentsInChildren<ScreenshotImage>();
+            Assert.Equal(2, listed.Length);
+
+            DeleteScreenshot delete = Add<DeleteScreenshot>(null, "Delete");
+            delete._screenShotImage = listed[0];
+            delete.RemoveScreenshot();
+            Assert.True(deleteNotification.activeSelf);
+            gallery.RemoveScreenshot();
+            EngineHost.RunFrames(1);
+
+            Assert.False(File.Exists(listed[0].GetPath()));
+            Assert.Single(gallery.GetComponentsInChildren<ScreenshotImage>());
+        }
+
+        #endregion J12
+    }
+}
