@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using WelbeVel.Modules.Main.Views;
 
 /// <summary>
 /// Does the engine's part for the start: builds the Main scene, runs frames until loading ends,
@@ -33,6 +32,12 @@ public static class Program
         EngineHost.RunFrames(1);
         Console.WriteLine("scenes loaded: " + string.Join(", ", EngineHost.LoadedScenes));
         Console.WriteLine("start button interactable: " + main.StartButton.interactable);
+        if (Scenes.MainMenu != null)
+        {
+            Console.WriteLine("stables in the main menu: " + Scenes.MainMenu.StableList.childCount);
+            foreach (HorsePrefab horse in Scenes.MainMenu.StableList.gameObject.GetComponentsInChildren<HorsePrefab>())
+                Console.WriteLine("  stable: " + horse.NameText.text);
+        }
 
         Console.WriteLine("clicking Start again");
         main.StartButton.onClick.Invoke();

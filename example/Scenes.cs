@@ -1,6 +1,6 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
+using WelbeVel.HorseBraiding.SaveLoad;
 using WelbeVel.Modules.Main.Config;
 using WelbeVel.Modules.Main.Views;
 using WelbeVel.Modules.MainMenu.Config;
@@ -27,6 +27,20 @@ public sealed class NotificationsScene
     public Button CancelButton;
 }
 
+/// <summary>The main menu scene's stables and horse-for-tokens parts.</summary>
+public sealed class MainMenuScene
+{
+    public MainMenuRoot Root;
+    public Transform StableList;
+    public CanvasGroup Options;
+    public AudioSource ButtonSound;
+    public RandomHorseView RandomHorse;
+    public Button RandomHorseButton;
+    public Text TokenText;
+    public GameObject HorseNotification;
+    public GameObject TokenNotification;
+}
+
 /// <summary>
 /// Builds scenes in code, as the scene files would: each scene's root object carries its …Root
 /// (ContextView) and its views are its children, with their serialized fields set before they wake.
@@ -36,6 +50,9 @@ public static class Scenes
     /// <summary>The Notifications scene built last (by LoadNotificationCommand), or null.</summary>
     public static NotificationsScene Notifications;
 
+    /// <summary>The main menu scene built last (by LoadMainMenuCommand), or null.</summary>
+    public static MainMenuScene MainMenu;
+
     /// <summary>
     /// Registers the builders of the module scenes the code loads by name, then builds the Main
     /// scene: MainRoot with the loading view, the start button and the quit view under it. Loading
@@ -44,6 +61,7 @@ public static class Scenes
     public static MainScene BuildMain()
     {
         Notifications = null;
+        MainMenu = null;
         EngineHost.RegisterScene("Notifications", () => BuildNotifications());
         EngineHost.RegisterScene("MainMenu", () => BuildMainMenu());
 
@@ -104,13 +122,172 @@ public static class Scenes
     }
 
     /// <summary>
-    /// MAINMENU: the main menu scene (stables issue), built when the code loads "MainMenu". To be
-    /// filled with what StableControlView, StableDoorsView and RandomHorseView need.
+    /// MAINMENU (stables issue): the main menu scene, built when the code loads "MainMenu":
+    /// MainMenuRoot with AutoLoadData (four preset horses, background 0), the stables
+    /// (StableDoorsView with a stable prefab and a mane container), the horse-for-tokens button
+    /// and, last, StableControlView, whose registration creates a stable per saved horse.
     /// </summary>
-    public static MainMenuRoot BuildMainMenu()
+    public static MainMenuScene BuildMainMenu()
     {
+        MainMenuScene scene = new MainMenuScene();
         GameObject root = new GameObject("MainMenu");
-        return root.AddComponent<MainMenuRoot>();
+        scene.Root = root.AddComponent<MainMenuRoot>();
+
+        GameObject data = Child(root, "AutoLoadData");
+        AutoLoadData autoLoad = data.AddComponent<AutoLoadData>();
+        autoLoad._newGamePreset = new Horse[4];
+        for (int id = 0; id < autoLoad._newGamePreset.Length; id++)
+        {
+            autoLoad._newGamePreset[id] = new Horse();
+            autoLoad._newGamePreset[id].SetID(id);
+        }
+        autoLoad._defaultBackgroundIDs = new[] { 0 };
+        data.SetActive(true);
+
+        GameObject stables = Child(root, "Stables");
+        scene.StableList = Child(stables, "StableList").transform;
+        scene.StableList.gameObject.SetActive(true);
+        scene.Options = Child(root, "Options").AddComponent<CanvasGroup>();
+        // The options panel starts hidden; a horse click shows it.
+        scene.Options.alpha = 0f;
+        scene.Options.blocksRaycasts = false;
+        scene.Options.interactable = false;
+        scene.Options.gameObject.SetActive(true);
+        scene.ButtonSound = Child(root, "ButtonSound").AddComponent<AudioSource>();
+        scene.ButtonSound.gameObject.SetActive(true);
+        StableDoorsView doors = stables.AddComponent<StableDoorsView>();
+        EngineHost.SetField(doors, "StablePrefab", StablePrefab());
+        EngineHost.SetField(doors, "_maneContainer", ManeContainer());
+        EngineHost.SetField(doors, "_stableListParent", scene.StableList);
+        EngineHost.SetField(doors, "_options", scene.Options);
+        EngineHost.SetField(doors, "_buttonSound", scene.ButtonSound);
+        stables.SetActive(true);
+
+        GameObject randomHorse = Child(root, "RandomHorse");
+        scene.RandomHorseButton = randomHorse.AddComponent<Button>();
+        scene.TokenText = randomHorse.AddComponent<Text>();
+        scene.HorseNotification = Child(randomHorse, "HorseNotification");
+        scene.TokenNotification = Child(randomHorse, "TokenNotification");
+        scene.RandomHorse = randomHorse.AddComponent<RandomHorseView>();
+        scene.RandomHorse._button = scene.RandomHorseButton;
+        scene.RandomHorse._text = scene.TokenText;
+        scene.RandomHorse._horseNotification = scene.HorseNotification;
+        scene.RandomHorse._showTokenNotification = scene.TokenNotification;
+        // Brought to the front whenever a stable is created.
+        randomHorse.AddComponent<TailHorseView>();
+        randomHorse.SetActive(true);
+
+        // Reward videos: one pays tokens (shown on the token count), one pays gold.
+        GameObject adError = Child(root, "AdErrorNotification");
+        RewardAdvert reward = RewardButton(root, "RewardAdvert").AddComponent<RewardAdvert>();
+        reward._text = scene.TokenText;
+        reward._errorNotification = adError;
+        reward.GetComponent<Button>().onClick.AddListener(reward.ShowRewardAdvert);
+        reward.gameObject.SetActive(true);
+        RewardAdvertGold rewardGold = RewardButton(root, "RewardAdvertGold").AddComponent<RewardAdvertGold>();
+        rewardGold._text = rewardGold.gameObject.AddComponent<Text>();
+        rewardGold._errorNotification = adError;
+        rewardGold.GetComponent<Button>().onClick.AddListener(rewardGold.ShowRewardAdvert);
+        rewardGold.gameObject.SetActive(true);
+
+        // One button per mini-game in the options panel; Makeup and the ones after it are locked
+        // until bought.
+        foreach (WelbeVel.Modules.Modifications.Config.MiniGameType type in
+                 System.Enum.GetValues(typeof(WelbeVel.Modules.Modifications.Config.MiniGameType)))
+        {
+            MiniGameButton(scene.Options.gameObject, type, type >= WelbeVel.Modules.Modifications.Config.MiniGameType.Makeup);
+        }
+
+        GameObject control = Child(root, "StableControl");
+        control.AddComponent<StableControlView>();
+        control.SetActive(true);
+
+        MainMenu = scene;
+        return scene;
+    }
+
+    /// <summary>An inactive child with a Button, for a reward video.</summary>
+    private static GameObject RewardButton(GameObject root, string name)
+    {
+        GameObject button = Child(root, name);
+        button.AddComponent<Button>();
+        return button;
+    }
+
+    /// <summary>
+    /// A mini-game button named "&lt;type&gt;Button"; a locked one also has a "Lock" child, the
+    /// mini-game shop item (id = the type's number) and the purchase views that unlock it.
+    /// </summary>
+    private static void MiniGameButton(GameObject options, WelbeVel.Modules.Modifications.Config.MiniGameType type, bool locked)
+    {
+        GameObject miniGame = Child(options, type + "Button");
+        Button button = miniGame.AddComponent<Button>();
+        if (locked)
+        {
+            MinigameItem item = miniGame.AddComponent<MinigameItem>();
+            item._purchaseView = miniGame.AddComponent<MiniGamePurchaseView>();
+            item._minigameID = (int)type;
+            PurchaseButtonView purchase = miniGame.AddComponent<PurchaseButtonView>();
+            purchase._button = button;
+            purchase._lock = Child(miniGame, "Lock");
+            purchase._item = item;
+        }
+
+        WelbeVel.Modules.MainMenu.Views.StartMiniGameButtonView view =
+            miniGame.AddComponent<WelbeVel.Modules.MainMenu.Views.StartMiniGameButtonView>();
+        EngineHost.SetField(view, "_button", button);
+        EngineHost.SetField(view, "_miniGameType", type);
+        miniGame.SetActive(true);
+    }
+
+    /// <summary>
+    /// The stable prefab: a door button with the Stable, the horse (two body images, head and body
+    /// markings, a name field) and the container the mane goes into.
+    /// </summary>
+    private static GameObject StablePrefab()
+    {
+        GameObject stable = new GameObject("StablePrefab");
+        stable.AddComponent<Button>();
+        GameObject horse = new GameObject("Horse");
+        horse.transform.SetParent(stable.transform);
+        GameObject maneContainer = new GameObject("ManeContainer");
+        maneContainer.transform.SetParent(horse.transform);
+
+        HorsePrefab prefab = horse.AddComponent<HorsePrefab>();
+        EngineHost.SetField(prefab, "_bodyImages", new[] { Image(horse, "Neck"), Image(horse, "Body") });
+        EngineHost.SetField(prefab, "_maneImages", new Image[0]);
+        // The markings images start off; a horse with configured markings turns them on.
+        Image markingsHead = Image(horse, "MarkingsHead");
+        Image markingsBody = Image(horse, "MarkingsBody");
+        markingsHead.enabled = false;
+        markingsBody.enabled = false;
+        EngineHost.SetField(prefab, "_markingsImageHead", markingsHead);
+        EngineHost.SetField(prefab, "_markingsImageBody", markingsBody);
+        EngineHost.SetField(prefab, "_nameText", new GameObject("Name").AddComponent<InputField>());
+        prefab.NameText.transform.SetParent(horse.transform);
+
+        Stable component = stable.AddComponent<Stable>();
+        EngineHost.SetField(component, "_prefab", prefab);
+        EngineHost.SetField(component, "_maneContainer", maneContainer);
+        return stable;
+    }
+
+    /// <summary>One mane prefab with two images.</summary>
+    private static ManeContainer ManeContainer()
+    {
+        GameObject mane = new GameObject("Mane0");
+        EngineHost.SetField(mane.AddComponent<Mane>(), "_maneImages", new[] { Image(mane, "ManeTop"), Image(mane, "ManeNeck") });
+
+        ManeContainer container = new GameObject("ManeContainer").AddComponent<ManeContainer>();
+        container.manes = new[] { mane };
+        return container;
+    }
+
+    private static Image Image(GameObject parent, string name)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.SetParent(parent.transform);
+        return go.AddComponent<Image>();
     }
 
     /// <summary>An inactive child, so its fields can be set before it wakes.</summary>

@@ -1,9 +1,15 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
+using WelbeVel.Data.Entities;
 using WelbeVel.HorseBraiding.SaveLoad;
+using WelbeVel.Modules.Common.Config;
+using WelbeVel.Modules.MiniGames.Config;
+using WelbeVel.Modules.PersistantData.Config;
+using WelbeVel.Modules.PersistantData.Views;
 using Xunit;
 
 namespace Game.Tests
@@ -17,6 +23,174 @@ namespace Game.Tests
         public MainMenuTests()
         {
             EngineHost.Reset();
+            HeyzapHandler.Reset();
+            NewGame();
+        }
+
+        /// <summary>No save files and nothing in memory: the first run of the game.</summary>
+        private static void NewGame()
+        {
+            Persistance.DeleteSave();
+            ForgetLoadedGame();
+        }
+
+        /// <summary>Persistance keeps its data in statics; a restart of the app starts them empty.</summary>
+        private static void ForgetLoadedGame()
+        {
+            BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Static;
+            typeof(Persistance).GetField("_gameData", flags).SetValue(null, new GameData());
+            typeof(Persistance).GetField("_purchaseData", flags).SetValue(null, new PurchaseData());
+            typeof(Persistance).GetField("m_currentHorse", flags).SetValue(null, null);
+        }
+
+        /// <summary>Boots the Main scene as the example does and clicks Start, which loads the main menu.</summary>
+        private static MainMenuScene BootToMainMenu()
+        {
+            MainScene main = Scenes.BuildMain();
+            for (int frame = 0; frame < 1000 && main.LoadingBar.activeSelf; frame++)
+            {
+                EngineHost.RunFrames(1);
+            }
+
+            main.StartButton.onClick.Invoke();
+            EngineHost.RunFrames(1);
+            return Scenes.MainMenu;
+        }
+
+        private static Transform Find(Transform parent, string name)
+        {
+            foreach (Transform child in parent)
+            {
+                Transform found = child.name == name ? child : Find(child, name);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+
+            return null;
+        }
+
+        private static void AssertColor(string hex, Color color)
+        {
+            Assert.Equal(Convert.ToInt32(hex.Substring(0, 2), 16) / 255f, color.r, 3);
+            Assert.Equal(Convert.ToInt32(hex.Substring(2, 2), 16) / 255f, color.g, 3);
+            Assert.Equal(Convert.ToInt32(hex.Substring(4, 2), 16) / 255f, color.b, 3);
+        }
+
+        [Fact]
+        public void J4_NewGameShowsOneStablePerPresetHorseAndADoorClickSelectsIt()
+        {
+            MainMenuScene menu = BootToMainMenu();
+
+            Stable[] stables = menu.StableList.gameObject.GetComponentsInChildren<Stable>();
+            Assert.Equal(4, stables.Length);
+            Assert.Equal(4, Persistance.HorseList.Count);
+            Assert.True(File.Exists(Application.persistentDataPath + "SaveGame.sav"));
+            Assert.Equal(new[] { "Bella", "Storm", "Sunny", "Midnight" }, stables.Select(s => s.Prefab.NameText.text));
+
+            Transform bella = stables[0].Prefab.transform;
+            AssertColor("8B4513", Find(bella, "Body").GetComponent<Image>().color);
+            AssertColor("2F1B0C", Find(bella, "ManeTop").GetComponent<Image>().color);
+            Image star = Find(bella, "MarkingsHead").GetComponent<Image>();
+            Assert.True(star.enabled);
+            Assert.Equal("Markings_Head_Star", star.sprite.name);
+            Assert.False(Find(stables[1].Prefab.transform, "MarkingsHead").GetComponent<Image>().enabled);
+            Assert.False(Find(stables[2].Prefab.transform, "MarkingsBody").GetComponent<Image>().enabled);
+
+            stables[1].GetComponent<Button>().onClick.Invoke();
+
+            Assert.Same(stables[1].Prefab.HorseBase, Persistance.GetCurrentHorse());
+            Assert.Equal(1f, menu.Options.alpha);
+            Assert.True(menu.Options.interactable);
+            Assert.True(menu.ButtonSound.isPlaying);
+            ColorIDFactory colorIDs = (ColorIDFactory)menu.Root.context.injectionBinder.GetInstance<IColorIDFactory>();
+            Assert.Equal(1, colorIDs.OptionType);
+        }
+
+        [Fact]
+        public void J4_SavedGameIsLoadedInsteadOfPresets()
+        {
+            Horse saved = new Horse();
+            saved.SetID(3);
+            saved.SetName("Comet");
+            Persistance.AddHorse(saved);
+            Persistance.SaveGame();
+            ForgetLoadedGame();
+
+            MainMenuScene menu = BootToMainMenu();
+
+            Stable stable = Assert.Single(menu.StableList.gameObject.GetComponentsInChildren<Stable>());
+            Assert.Equal("Comet", stable.Prefab.NameText.text);
+            Assert.Equal(3, stable.Prefab.HorseBase.GetID());
+        }
+
+        [Fact]
+        public void J5_TokensBuyARandomHorseAndRewardVideosPayTokensAndGold()
+        {
+            // The PersistantData scene, which boot loads, holds the gold the gold video pays into.
+            EngineHost.RegisterScene("PersistantData", () =>
+            {
+                GameObject persistant = new GameObject("PersistantData");
+                persistant.AddComponent<PersistantDataRoot>();
+                GameObject gold = new GameObject("Gold");
+                gold.transform.SetParent(persistant.transform);
+                gold.AddComponent<BaseGoldView>();
+            });
+            MainMenuScene menu = BootToMainMenu();
+            ICurrency currency = UnityEngine.Object.FindObjectOfType<BaseGoldMediator>()._model;
+            int gold = currency.Amount;
+
+            menu.RandomHorseButton.onClick.Invoke();
+            Assert.True(menu.TokenNotification.activeSelf);
+            Assert.False(menu.HorseNotification.activeSelf);
+            Assert.Equal(0, Persistance.GetTokens());
+            Assert.Equal(4, Persistance.HorseList.Count);
+
+            Button tokenVideo = Find(menu.Root.transform, "RewardAdvert").GetComponent<Button>();
+            for (int i = 0; i < 3; i++)
+            {
+                tokenVideo.onClick.Invoke();
+            }
+            Assert.Equal("3", menu.TokenText.text);
+
+            menu.RandomHorseButton.onClick.Invoke();
+            Assert.True(menu.HorseNotification.activeSelf);
+            Assert.Equal("0", menu.TokenText.text);
+            Assert.Equal(5, Persistance.HorseList.Count);
+            Assert.Equal(5, menu.StableList.gameObject.GetComponentsInChildren<Stable>().Length);
+            Assert.InRange(Persistance.HorseList[4].GetID(), 0, HorseFactory.GetMaxHorses() - 1);
+
+            Find(menu.Root.transform, "RewardAdvertGold").GetComponent<Button>().onClick.Invoke();
+            Assert.Equal(gold + 1, currency.Amount);
+
+            ForgetLoadedGame();
+            Assert.True(Persistance.LoadGame());
+            Assert.Equal(0, Persistance.GetTokens());
+            Assert.Equal(5, Persistance.HorseList.Count);
+        }
+
+        [Fact]
+        public void J7_MiniGameButtonLoadsItsSceneAndABoughtItemUnlocksItsButton()
+        {
+            MainMenuScene menu = BootToMainMenu();
+            MiniGameName? passed = null;
+            menu.Root.context.injectionBinder.GetInstance<PassMiniGameNameSignal>().AddListener(name => passed = name);
+
+            Find(menu.Options.transform, "HairSalonButton").GetComponent<Button>().onClick.Invoke();
+            Assert.Equal("HairSalon", EngineHost.LoadedScenes.Last());
+            Assert.Equal(MiniGameName.HairSalon, passed);
+
+            Transform spa = Find(menu.Options.transform, "SpaButton");
+            Assert.False(spa.GetComponent<Button>().interactable);
+            Assert.True(Find(spa, "Lock").gameObject.activeSelf);
+
+            spa.GetComponent<MinigameItem>().ItemUnlock();
+            Assert.True(spa.GetComponent<Button>().interactable);
+            Assert.False(Find(spa, "Lock").gameObject.activeSelf);
+            spa.GetComponent<Button>().onClick.Invoke();
+            Assert.Equal("Spa", EngineHost.LoadedScenes.Last());
+            Assert.Equal(MiniGameName.Spa, passed);
         }
 
         [Fact]

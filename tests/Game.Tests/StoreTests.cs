@@ -114,11 +114,15 @@ namespace Game.Tests
         [Fact]
         public void J13_Slip_ItemWithNoIdIsRefused()
         {
-            BuildMainAndPersistantData();
+            ICurrency currency = BuildMainAndPersistantData();
             GameObject iap = new GameObject("IAP");
             iap.AddComponent<IAPRoot>();
+            Child(iap, "CurrencyHandler").AddComponent<CurrencyHandlerView>();
+            GameObject item = AddItem(iap, null);
+            int gold = currency.Amount;
 
-            Assert.Throws<System.ArgumentNullException>(() => AddItem(iap, null));
+            Assert.Throws<System.ArgumentNullException>(() => item.GetComponent<Button>().onClick.Invoke());
+            Assert.Equal(gold, currency.Amount);
         }
 
         private static GameObject BuildAdsScene(out GameObject blackScreen)
