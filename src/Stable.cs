@@ -30,11 +30,6 @@ public class Stable : MonoBehaviour, IStable
 			throw new ArgumentNullException("door");
 		}
 
-		if (_door != null)
-		{
-			_door.OnClick -= DoorClicked;
-		}
-
 		_door = door;
 		_door.OnClick += DoorClicked;
 	}

@@ -126,6 +126,17 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void J4_SubmittedResultRebuildsEachStableOnce()
+        {
+            MainMenuScene menu = BootToMainMenu();
+
+            menu.Root.context.injectionBinder.GetInstance<SubmitResultSignal>().Dispatch(new Result(MiniGameName.Braiding, 2, 2));
+            EngineHost.RunFrames(1);
+
+            Assert.Equal(4, menu.StableList.gameObject.GetComponentsInChildren<Stable>().Length);
+        }
+
+        [Fact]
         public void J5_TokensBuyARandomHorseAndRewardVideosPayTokensAndGold()
         {
             // The PersistantData scene, which boot loads, holds the gold the gold video pays into.
