@@ -25,6 +25,7 @@ public static class Program
                           + ", loading bar shown: " + main.LoadingBar.activeSelf);
         Console.WriteLine("scenes loaded: " + string.Join(", ", EngineHost.LoadedScenes));
         Console.WriteLine("horses in the database: " + HorseFactory.GetMaxHorses());
+        Console.WriteLine("gold shown: " + Scenes.PersistantData.GoldText.text + ", level shown: " + Scenes.PersistantData.LevelText.text);
         Console.WriteLine("start button shown: " + main.StartButton.gameObject.activeSelf);
 
         Console.WriteLine("== J2 Start the game: clicking Start");

@@ -1,11 +1,19 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using WelbeVel.HorseBraiding.SaveLoad;
+using WelbeVel.Modules.Ads.Config;
+using WelbeVel.Modules.Ads.Views;
+using WelbeVel.Modules.Common;
+using WelbeVel.Modules.IAP.Config;
+using WelbeVel.Modules.IAP.Views;
 using WelbeVel.Modules.Main.Config;
 using WelbeVel.Modules.Main.Views;
 using WelbeVel.Modules.MainMenu.Config;
 using WelbeVel.Modules.Notifications.Config;
 using WelbeVel.Modules.Notifications.Views;
+using WelbeVel.Modules.PersistantData.Config;
+using WelbeVel.Modules.PersistantData.Views;
 
 /// <summary>The Main scene's objects that the example and the tests look at.</summary>
 public sealed class MainScene
@@ -16,6 +24,42 @@ public sealed class MainScene
     public Text LoadingText;
     public Button StartButton;
     public QuitGameView QuitGame;
+}
+
+/// <summary>The PersistantData scene's gold and experience views.</summary>
+public sealed class PersistantDataScene
+{
+    public PersistantDataRoot Root;
+    public Text GoldText;
+    public Image GoldBar;
+    public Button StoreButton;
+    public Text LevelText;
+    public Text ExperienceText;
+    public Image ExperienceBar;
+    public AddCurrencyView AddCurrency;
+}
+
+/// <summary>The Ads scene's black screen, shown while an ad plays.</summary>
+public sealed class AdsScene
+{
+    public AdsRoot Root;
+    public GameObject BlackScreen;
+}
+
+/// <summary>The Analytics scene.</summary>
+public sealed class AnalyticsScene
+{
+    public WelbeVel.Modules.Analysis.Config.AnalyticsRoot Root;
+}
+
+/// <summary>The IAP scene's store canvas, its show and hide buttons and one item per currency pack.</summary>
+public sealed class IAPScene
+{
+    public IAPRoot Root;
+    public CanvasGroup StoreCanvas;
+    public Button ShowButton;
+    public Button HideButton;
+    public Dictionary<string, Button> Items;
 }
 
 /// <summary>The Notifications scene's quit confirmation.</summary>
@@ -47,6 +91,18 @@ public sealed class MainMenuScene
 /// </summary>
 public static class Scenes
 {
+    /// <summary>The PersistantData scene built last (by LoadPersistantDataCommand), or null.</summary>
+    public static PersistantDataScene PersistantData;
+
+    /// <summary>The Ads scene built last (by LoadAdsCommand), or null.</summary>
+    public static AdsScene Ads;
+
+    /// <summary>The Analytics scene built last (by LoadAnalyticsCommand), or null.</summary>
+    public static AnalyticsScene Analytics;
+
+    /// <summary>The IAP scene built last (by LoadIAPCommand), or null.</summary>
+    public static IAPScene IAP;
+
     /// <summary>The Notifications scene built last (by LoadNotificationCommand), or null.</summary>
     public static NotificationsScene Notifications;
 
@@ -60,8 +116,16 @@ public static class Scenes
     /// </summary>
     public static MainScene BuildMain()
     {
+        PersistantData = null;
+        Ads = null;
+        Analytics = null;
+        IAP = null;
         Notifications = null;
         MainMenu = null;
+        EngineHost.RegisterScene("PersistantData", () => BuildPersistantData());
+        EngineHost.RegisterScene("Ads", () => BuildAds());
+        EngineHost.RegisterScene("Analytics", () => BuildAnalytics());
+        EngineHost.RegisterScene("IAP", () => BuildIAP());
         EngineHost.RegisterScene("Notifications", () => BuildNotifications());
         EngineHost.RegisterScene("MainMenu", () => BuildMainMenu());
 
@@ -92,6 +156,123 @@ public static class Scenes
         loading.SetActive(true);
 
         return scene;
+    }
+
+    /// <summary>
+    /// The PersistantData scene: PersistantDataRoot with the gold view (text, bar, store button),
+    /// the experience view (level, experience still needed, bar) and the add-currency view.
+    /// </summary>
+    public static PersistantDataScene BuildPersistantData()
+    {
+        PersistantDataScene scene = new PersistantDataScene();
+        GameObject root = new GameObject("PersistantData");
+        scene.Root = root.AddComponent<PersistantDataRoot>();
+
+        GameObject gold = Child(root, "Gold");
+        scene.GoldText = Part<Text>(gold, "GoldText");
+        scene.GoldBar = Image(gold, "GoldBar");
+        scene.StoreButton = Part<Button>(gold, "StoreButton");
+        BaseGoldView goldView = gold.AddComponent<BaseGoldView>();
+        EngineHost.SetField(goldView, "_goldText", scene.GoldText);
+        EngineHost.SetField(goldView, "_goldBar", scene.GoldBar);
+        EngineHost.SetField(goldView, "_storeButton", scene.StoreButton);
+        gold.SetActive(true);
+
+        GameObject experience = Child(root, "Experience");
+        scene.LevelText = Part<Text>(experience, "LevelText");
+        scene.ExperienceText = Part<Text>(experience, "ExperienceText");
+        scene.ExperienceBar = Image(experience, "ExperienceBar");
+        ExperienceImageView experienceView = experience.AddComponent<ExperienceImageView>();
+        EngineHost.SetField(experienceView, "_levelText", scene.LevelText);
+        EngineHost.SetField(experienceView, "_experienceText", scene.ExperienceText);
+        EngineHost.SetField(experienceView, "_experienceBar", scene.ExperienceBar);
+        experience.SetActive(true);
+
+        scene.AddCurrency = Part<AddCurrencyView>(root, "AddCurrency");
+
+        PersistantData = scene;
+        return scene;
+    }
+
+    /// <summary>
+    /// The Ads scene: AdsRoot with the black screen (hidden) and the ad player, WelbeVelSystem
+    /// with the AdsView that hands it the ShowAdsSignal.
+    /// </summary>
+    public static AdsScene BuildAds()
+    {
+        AdsScene scene = new AdsScene();
+        GameObject root = new GameObject("Ads");
+        scene.Root = root.AddComponent<AdsRoot>();
+
+        scene.BlackScreen = Child(root, "BlackScreen");
+        GameObject system = Child(root, "WelbeVelSystem");
+        system.AddComponent<WelbeVelSystem>().BlackScreen = scene.BlackScreen;
+        system.AddComponent<AdsView>();
+        system.SetActive(true);
+
+        Ads = scene;
+        return scene;
+    }
+
+    /// <summary>The Analytics scene: AnalyticsRoot with the AnalyticsView that sends the events.</summary>
+    public static AnalyticsScene BuildAnalytics()
+    {
+        AnalyticsScene scene = new AnalyticsScene();
+        GameObject root = new GameObject("Analytics");
+        scene.Root = root.AddComponent<WelbeVel.Modules.Analysis.Config.AnalyticsRoot>();
+        Part<WelbeVel.Modules.Analysis.Views.AnalyticsView>(root, "AnalyticsView");
+
+        Analytics = scene;
+        return scene;
+    }
+
+    /// <summary>
+    /// The IAP scene: IAPRoot with the store canvas and its handler, the store view, the show and
+    /// hide buttons, the currency handler and one item button per currency pack of the settings.
+    /// </summary>
+    public static IAPScene BuildIAP()
+    {
+        IAPScene scene = new IAPScene();
+        GameObject root = new GameObject("IAP");
+        scene.Root = root.AddComponent<IAPRoot>();
+
+        GameObject canvas = Child(root, "StoreCanvas");
+        scene.StoreCanvas = canvas.AddComponent<CanvasGroup>();
+        EngineHost.SetField(canvas.AddComponent<CanvasHandler>(), "_canvasGroup", scene.StoreCanvas);
+        canvas.SetActive(true);
+        GameObject store = Child(root, "Store");
+        EngineHost.SetField(store.AddComponent<IAPStoreView>(), "_canvas", canvas);
+        store.SetActive(true);
+        scene.ShowButton = StoreButton(root, "ShowStore", ActionType.Show);
+        scene.HideButton = StoreButton(root, "HideStore", ActionType.Hide);
+        Part<CurrencyHandlerView>(root, "CurrencyHandler");
+
+        scene.Items = new Dictionary<string, Button>();
+        foreach (CurrencyPack pack in Global.CurrencyPacks)
+        {
+            GameObject item = Child(root, "Item " + pack.PackID);
+            Button button = item.AddComponent<Button>();
+            IAPItemView view = item.AddComponent<IAPItemView>();
+            EngineHost.SetField(view, "_button", button);
+            EngineHost.SetField(view, "_id", pack.PackID);
+            item.SetActive(true);
+            scene.Items[pack.PackID] = button;
+        }
+
+        IAP = scene;
+        return scene;
+    }
+
+    /// <summary>A button that shows or hides the store.</summary>
+    private static Button StoreButton(GameObject root, string name, ActionType action)
+    {
+        GameObject go = Child(root, name);
+        Button button = go.AddComponent<Button>();
+        ShowHideStoreView view = go.AddComponent<ShowHideStoreView>();
+        EngineHost.SetField(view, "_action", action);
+        EngineHost.SetField(view, "_button", button);
+        go.SetActive(true);
+        return button;
     }
 
     /// <summary>
@@ -288,6 +469,14 @@ public static class Scenes
         GameObject go = new GameObject(name);
         go.transform.SetParent(parent.transform);
         return go.AddComponent<Image>();
+    }
+
+    /// <summary>An active child carrying a T.</summary>
+    private static T Part<T>(GameObject parent, string name) where T : Component
+    {
+        GameObject go = new GameObject(name);
+        go.transform.SetParent(parent.transform);
+        return go.AddComponent<T>();
     }
 
     /// <summary>An inactive child, so its fields can be set before it wakes.</summary>

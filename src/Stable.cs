@@ -25,11 +25,6 @@ public class Stable : MonoBehaviour, IStable
 	/// </summary>
 	public void SetStableDoor(IStableDoor door)
 	{
-		if (door == null)
-		{
-			throw new ArgumentNullException("door");
-		}
-
 		_door = door;
 		_door.OnClick += DoorClicked;
 	}

@@ -9,7 +9,6 @@ using WelbeVel.HorseBraiding.SaveLoad;
 using WelbeVel.Modules.Common.Config;
 using WelbeVel.Modules.MiniGames.Config;
 using WelbeVel.Modules.PersistantData.Config;
-using WelbeVel.Modules.PersistantData.Views;
 using Xunit;
 
 namespace Game.Tests
@@ -43,8 +42,11 @@ namespace Game.Tests
             typeof(Persistance).GetField("m_currentHorse", flags).SetValue(null, null);
         }
 
-        /// <summary>Boots the Main scene as the example does and clicks Start, which loads the main menu.</summary>
-        private static MainMenuScene BootToMainMenu()
+        /// <summary>
+        /// Boots the Main scene as the example does (which loads the module scenes) and clicks
+        /// Start, which loads the main menu.
+        /// </summary>
+        internal static MainMenuScene BootToMainMenu()
         {
             MainScene main = Scenes.BuildMain();
             for (int frame = 0; frame < 1000 && main.LoadingBar.activeSelf; frame++)
@@ -139,17 +141,9 @@ namespace Game.Tests
         [Fact]
         public void J5_TokensBuyARandomHorseAndRewardVideosPayTokensAndGold()
         {
-            // The PersistantData scene, which boot loads, holds the gold the gold video pays into.
-            EngineHost.RegisterScene("PersistantData", () =>
-            {
-                GameObject persistant = new GameObject("PersistantData");
-                persistant.AddComponent<PersistantDataRoot>();
-                GameObject gold = new GameObject("Gold");
-                gold.transform.SetParent(persistant.transform);
-                gold.AddComponent<BaseGoldView>();
-            });
             MainMenuScene menu = BootToMainMenu();
-            ICurrency currency = UnityEngine.Object.FindObjectOfType<BaseGoldMediator>()._model;
+            // The PersistantData scene, which boot loads, holds the gold the gold video pays into.
+            ICurrency currency = menu.Root.context.injectionBinder.GetInstance<ICurrency>();
             int gold = currency.Amount;
 
             menu.RandomHorseButton.onClick.Invoke();

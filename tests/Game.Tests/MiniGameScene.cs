@@ -120,7 +120,7 @@ namespace Game.Tests
         /// Adds a child object with the component, its serialized fields set before it wakes, as a
         /// scene file would.
         /// </summary>
-        internal static T Add<T>(GameObject parent, string name, Action<GameObject> before, Action<T> setup) where T : Component
+        private static T Add<T>(GameObject parent, string name, Action<GameObject> before, Action<T> setup) where T : Component
         {
             GameObject go = new GameObject(name);
             go.SetActive(false);

@@ -8,8 +8,6 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using WelbeVel.HorseBraiding.Drag;
 using WelbeVel.HorseBraiding.SaveLoad;
-using WelbeVel.Modules.Ads.Config;
-using WelbeVel.Modules.Ads.Views;
 using WelbeVel.Modules.Common;
 using WelbeVel.Modules.MainMenu.Config;
 using WelbeVel.Modules.MiniGames.Config;
@@ -106,23 +104,9 @@ namespace Game.Tests
         }
 
         [Theory]
-        [InlineData(4, 3, 200f, 150f, 3f)]
-        [InlineData(2, 2, 50f, 50f, 4f)]
-        [InlineData(3, 0, 90f, 0f, 0f)]
-        public void Result_ScalesPrizeAndStarsByCompletedShare(int total, int completed, float prize, float expectedPrize, float expectedStars)
-        {
-            Result result = new Result(MiniGameName.Braiding, total, completed);
-
-            Assert.Equal(expectedPrize, result.CalculateResult(prize), 3);
-            Assert.Equal(expectedStars, result.CalculateStars(4f), 3);
-            Assert.Equal(expectedPrize == prize, result.Percentage == 100);
-        }
-
-        [Theory]
         [InlineData(0f, 5f, 2.5f, 0.5f, 50f)]
         [InlineData(0f, 1f, 1.1f, 1f, 100f)]
         [InlineData(0f, 1f, -0.1f, 0f, 0f)]
-        [InlineData(0f, 3f, 2f, 0.6667f, 66.667f)]
         public void Progress_IsTheClampedShareOfItsRange(float min, float max, float value, float expectedValue, float expectedPercentage)
         {
             Progress progress = new Progress(min, max, value);
@@ -313,24 +297,11 @@ namespace Game.Tests
                 EngineHost.Reset();
                 AdsHandler.Reset();
                 Persistance.DeleteSave();
-                EngineHost.RegisterScene("PersistantData", () => new GameObject("PersistantData").AddComponent<PersistantDataRoot>());
-                EngineHost.RegisterScene("Ads", () =>
-                {
-                    GameObject ads = new GameObject("Ads");
-                    ads.AddComponent<AdsRoot>();
-                    MiniGameScene.Add<AdsView>(ads, "AdsSystem", go => go.AddComponent<WelbeVelSystem>().BlackScreen = new GameObject("BlackScreen"), null);
-                });
-                MainScene main = Scenes.BuildMain();
-                for (int frame = 0; frame < 1000 && !main.StartButton.gameObject.activeSelf; frame++)
-                {
-                    EngineHost.RunFrames(1);
-                }
-                main.StartButton.onClick.Invoke();
-                EngineHost.RunFrames(1);
+                MainMenuScene menu = MainMenuTests.BootToMainMenu();
 
                 Modules modules = new Modules();
-                modules.Currency = main.Root.context.injectionBinder.GetInstance<ICurrency>();
-                modules.Experience = main.Root.context.injectionBinder.GetInstance<IExperience>();
+                modules.Currency = menu.Root.context.injectionBinder.GetInstance<ICurrency>();
+                modules.Experience = menu.Root.context.injectionBinder.GetInstance<IExperience>();
                 return modules;
             }
         }

@@ -7,9 +7,7 @@ using WelbeVel.HorseBraiding.SaveLoad;
 using WelbeVel.Modules.Common;
 using WelbeVel.Modules.Database.Views;
 using WelbeVel.Modules.IAP.Config;
-using WelbeVel.Modules.Main.Config;
 using WelbeVel.Modules.PersistantData.Config;
-using WelbeVel.Modules.PersistantData.Views;
 using Xunit;
 using Zenrodor;
 
@@ -17,23 +15,15 @@ namespace Game.Tests
 {
     /// <summary>
     /// J8–J12: gold and experience, the shop, backgrounds, dress-up and hire, screenshots. Every
-    /// test starts Main (the first context) and loads the PersistantData scene through
-    /// LoadPersistantDataSignal, as the boot does.
+    /// test boots the Main scene as the example does, which loads the PersistantData scene.
     /// </summary>
     [Collection("Engine")]
     public class PersistTests
     {
         #region SCENES
 
-        private GameObject _mainRoot;
-        private GameObject _dataRoot;
-        private Text _goldText;
-        private Image _goldBar;
-        private Button _storeButton;
-        private Text _levelText;
-        private Text _experienceText;
-        private Image _experienceBar;
-        private AddCurrencyView _addCurrency;
+        private MainScene _main;
+        private PersistantDataScene _data;
 
         private static T Add<T>(GameObject parent, string name, params (string field, object value)[] fields) where T : Component
         {
@@ -52,46 +42,26 @@ namespace Game.Tests
             return component;
         }
 
-        /// <summary>
-        /// Main, then the PersistantData scene (root, gold view, experience view, add-currency
-        /// view) loaded by Main's own LoadPersistantDataSignal.
-        /// </summary>
+        /// <summary>Boots the Main scene as the example does, which loads the PersistantData scene.</summary>
         private void StartGame()
         {
-            EngineHost.RegisterScene("PersistantData", BuildPersistantData);
-            _mainRoot = new GameObject("Main");
-            MainRoot main = _mainRoot.AddComponent<MainRoot>();
-            main.context.injectionBinder.GetInstance<LoadPersistantDataSignal>().Dispatch();
+            _main = Scenes.BuildMain();
+            _data = Scenes.PersistantData;
             EngineHost.RunFrames(1);
-        }
-
-        private void BuildPersistantData()
-        {
-            _dataRoot = new GameObject("PersistantData");
-            _dataRoot.AddComponent<PersistantDataRoot>();
-
-            _goldText = Add<Text>(_dataRoot, "GoldText");
-            _goldBar = Add<Image>(_dataRoot, "GoldBar");
-            _storeButton = Add<Button>(_dataRoot, "StoreButton");
-            Add<BaseGoldView>(_dataRoot, "Gold", ("_goldText", _goldText), ("_goldBar", _goldBar), ("_storeButton", _storeButton));
-
-            _levelText = Add<Text>(_dataRoot, "LevelText");
-            _experienceText = Add<Text>(_dataRoot, "ExperienceText");
-            _experienceBar = Add<Image>(_dataRoot, "ExperienceBar");
-            Add<ExperienceImageView>(_dataRoot, "Experience", ("_levelText", _levelText), ("_experienceText", _experienceText), ("_experienceBar", _experienceBar));
-
-            _addCurrency = Add<AddCurrencyView>(_dataRoot, "AddCurrency");
         }
 
         private T Get<T>()
         {
-            return _mainRoot.GetComponent<MainRoot>().context.injectionBinder.GetInstance<T>();
+            return _main.Root.context.injectionBinder.GetInstance<T>();
         }
 
+        /// <summary>Quits and starts again: every scene goes, the saved data stays.</summary>
         private void Restart()
         {
-            UnityEngine.Object.Destroy(_dataRoot);
-            UnityEngine.Object.Destroy(_mainRoot);
+            foreach (Component root in new Component[] { _main.Root, _data.Root, Scenes.Ads.Root, Scenes.Analytics.Root, Scenes.IAP.Root, Scenes.Notifications.Root })
+            {
+                UnityEngine.Object.Destroy(root.gameObject);
+            }
             EngineHost.RunFrames(1);
             StartGame();
         }
@@ -114,55 +84,55 @@ namespace Game.Tests
             int min = Global.CurrencyMin;
             int max = Global.CurrencyMax;
             int[] levels = Global.ExperienceArray;
-            Assert.Equal(min.ToString(), _goldText.text);
+            Assert.Equal(min.ToString(), _data.GoldText.text);
 
-            _addCurrency.AddCurrency(40);
-            Assert.Equal((min + 40).ToString(), _goldText.text);
-            Assert.Equal(40f / (max - min), _goldBar.fillAmount, 3);
-            _addCurrency.AddCurrency(max);
-            Assert.Equal(max.ToString(), _goldText.text);
-            _addCurrency.RemoveCurrency(max - min - 25);
-            Assert.Equal((min + 25).ToString(), _goldText.text);
+            _data.AddCurrency.AddCurrency(40);
+            Assert.Equal((min + 40).ToString(), _data.GoldText.text);
+            Assert.Equal(40f / (max - min), _data.GoldBar.fillAmount, 3);
+            _data.AddCurrency.AddCurrency(max);
+            Assert.Equal(max.ToString(), _data.GoldText.text);
+            _data.AddCurrency.RemoveCurrency(max - min - 25);
+            Assert.Equal((min + 25).ToString(), _data.GoldText.text);
 
             var experience = Get<IExperience>();
             int levelUps = 0;
             experience.OnLevelUp += () => levelUps++;
-            Assert.Equal("1", _levelText.text);
+            Assert.Equal("1", _data.LevelText.text);
             // Halfway into level 2, which the array's first entry starts.
             experience.Add(levels[0] + (levels[1] - levels[0]) / 2);
             Assert.Equal(2, experience.Level);
             Assert.Equal(1, levelUps);
-            Assert.Equal("2", _levelText.text);
-            Assert.Equal(0.5f, _experienceBar.fillAmount, 1);
+            Assert.Equal("2", _data.LevelText.text);
+            Assert.Equal(0.5f, _data.ExperienceBar.fillAmount, 1);
             // The text counts down the experience still needed for the next level.
-            Assert.Equal((levels[1] - experience.EXP).ToString(), _experienceText.text);
+            Assert.Equal((levels[1] - experience.EXP).ToString(), _data.ExperienceText.text);
             experience.Add(levels[levels.Length - 1]);
-            Assert.Equal("MAX", _levelText.text);
-            Assert.Equal("MAX", _experienceText.text);
+            Assert.Equal("MAX", _data.LevelText.text);
+            Assert.Equal("MAX", _data.ExperienceText.text);
 
             bool storeShown = false;
             Get<ShowIAPStoreSignal>().AddListener(() => storeShown = true);
-            _storeButton.onClick.Invoke();
+            _data.StoreButton.onClick.Invoke();
             Assert.True(storeShown);
 
             int xp = experience.EXP;
             Restart();
-            Assert.Equal((min + 25).ToString(), _goldText.text);
+            Assert.Equal((min + 25).ToString(), _data.GoldText.text);
             Assert.Equal(min + 25, Get<ICurrency>().Amount);
             Assert.Equal(xp, Get<IExperience>().EXP);
-            Assert.Equal("MAX", _levelText.text);
+            Assert.Equal("MAX", _data.LevelText.text);
         }
 
         [Fact]
         public void J8_Slip_RemovingMoreGoldThanThereIs_IsRefused()
         {
             NewGame();
-            _addCurrency.AddCurrency(10);
+            _data.AddCurrency.AddCurrency(10);
 
-            _addCurrency.RemoveCurrency(11 + Global.CurrencyMin);
+            _data.AddCurrency.RemoveCurrency(11 + Global.CurrencyMin);
 
             Assert.Equal(Global.CurrencyMin + 10, Get<ICurrency>().Amount);
-            Assert.Equal((Global.CurrencyMin + 10).ToString(), _goldText.text);
+            Assert.Equal((Global.CurrencyMin + 10).ToString(), _data.GoldText.text);
         }
 
         #endregion J8
@@ -205,7 +175,7 @@ namespace Game.Tests
         {
             NewGame();
             BuildShop();
-            _addCurrency.AddCurrency(100);
+            _data.AddCurrency.AddCurrency(100);
             int backgroundID = UniqueID();
             BackgroundItem background = Add<BackgroundItem>(null, "BackgroundItem", ("_backgroundID", backgroundID));
             GameItem item = AddGameItem(background, 30);
@@ -220,7 +190,7 @@ namespace Game.Tests
 
             int min = Global.CurrencyMin;
             Assert.Equal(min + 70, Get<ICurrency>().Amount);
-            Assert.Equal((min + 70).ToString(), _goldText.text);
+            Assert.Equal((min + 70).ToString(), _data.GoldText.text);
             Assert.True(Persistance.IsBackgroundOwned(backgroundID));
             Assert.True(_thankYou.activeSelf);
             Assert.False(item.gameObject.activeSelf);
@@ -256,7 +226,7 @@ namespace Game.Tests
         {
             NewGame();
             BuildShop();
-            _addCurrency.AddCurrency(10);
+            _data.AddCurrency.AddCurrency(10);
             int decorationID = UniqueID();
             DecorationItem decoration = Add<DecorationItem>(null, "DecorationItem", ("_decorationID", decorationID));
             GameItem item = AddGameItem(decoration, 30);
@@ -419,7 +389,7 @@ namespace Game.Tests
         public void J11_Dressup_SavedOutfitComesBack_AndHiringSwapsTheGirl()
         {
             NewGame();
-            _addCurrency.AddCurrency(100);
+            _data.AddCurrency.AddCurrency(100);
             BuildDressup();
             Assert.Equal(0, ShownCatagory(0).CurrentItem);
 
@@ -450,7 +420,7 @@ namespace Game.Tests
         public void J11_Slip_HiringWithoutEnoughGold_RaisesFailedPurchase()
         {
             NewGame();
-            _addCurrency.AddCurrency(10);
+            _data.AddCurrency.AddCurrency(10);
             BuildDressup();
 
             _hirePanel.BuyGirl(1, 60);

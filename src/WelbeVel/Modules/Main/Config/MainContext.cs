@@ -22,6 +22,7 @@ using WelbeVel.Modules.PersistantData.Config;
 using WelbeVel.Modules.PersistantData.Controllers;
 using WelbeVel.Modules.Settings.Config;
 using WelbeVel.Modules.Settings.Controllers;
+using WelbeVel.Modules.Analysis.Views;
 
 namespace WelbeVel.Modules.Main.Config
 {
@@ -76,6 +77,8 @@ namespace WelbeVel.Modules.Main.Config
             mediationBinder.Bind<StartGameButtonView>().To<StartGameButtonMediator>();
             mediationBinder.Bind<CloseContextButtonView>().To<CloseContextButtonMediator>();
             mediationBinder.Bind<QuitGameView>().To<QuitGameMediator>();
+            // Analytics events can be sent from any scene; each context mediates its own senders.
+            mediationBinder.Bind<SendAnalyticsEventView>().To<SendAnalyticsEventMediator>();
         }
     }
 }

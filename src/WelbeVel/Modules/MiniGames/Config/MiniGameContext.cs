@@ -7,6 +7,7 @@ using WelbeVel.Modules.Main.Controller;
 using WelbeVel.Modules.Main.Views;
 using WelbeVel.Modules.MiniGames.Views;
 using WelbeVel.Modules.Objectives.Config;
+using WelbeVel.Modules.Analysis.Views;
 
 namespace WelbeVel.Modules.MiniGames.Config {
     /// <summary>
@@ -44,6 +45,7 @@ namespace WelbeVel.Modules.MiniGames.Config {
             mediationBinder.Bind<TriggerButtonView>().To<TriggerButtonMediator>();
             mediationBinder.Bind<Trigger2DView>().To<Trigger2DMediator>();
             mediationBinder.Bind<TimerActionView>().To<TimerActionMediator>();
+            mediationBinder.Bind<SendAnalyticsEventView>().To<SendAnalyticsEventMediator>();
         }
     }
 }
