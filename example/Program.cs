@@ -1,5 +1,7 @@
 using System;
 using UnityEngine;
+using UnityEngine.UI;
+using WelbeVel.HorseBraiding.SaveLoad;
 
 /// <summary>
 /// Does the engine's part for the start: builds the Main scene, runs frames until loading ends,
@@ -37,7 +39,12 @@ public static class Program
         {
             Console.WriteLine("stables in the main menu: " + Scenes.MainMenu.StableList.childCount);
             foreach (HorsePrefab horse in Scenes.MainMenu.StableList.gameObject.GetComponentsInChildren<HorsePrefab>())
-                Console.WriteLine("  stable: " + horse.NameText.text);
+                Console.WriteLine("  stable: " + horse.NameText.text + ", body " + BodyColor(horse));
+
+            Console.WriteLine("== J4 Stables: clicking the first stable's door");
+            Scenes.MainMenu.StableList.GetChild(0).GetComponent<Button>().onClick.Invoke();
+            Console.WriteLine("current horse: " + Persistance.GetCurrentHorse().GetName()
+                              + ", options shown: " + (Scenes.MainMenu.Options.alpha == 1f));
         }
 
         Console.WriteLine("clicking Start again");
@@ -53,5 +60,11 @@ public static class Program
         Scenes.Notifications.CancelButton.onClick.Invoke();
         Console.WriteLine("quit confirmation shown: " + Scenes.Notifications.QuitPanel.activeSelf
                           + ", quit requested: " + EngineHost.QuitRequested);
+    }
+
+    /// <summary>The colour of the horse's body image, as the stable shows it.</summary>
+    private static Color BodyColor(HorsePrefab horse)
+    {
+        return Array.Find(horse.GetComponentsInChildren<Image>(), image => image.gameObject.name == "Body").color;
     }
 }
