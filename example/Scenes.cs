@@ -71,10 +71,11 @@ public sealed class NotificationsScene
     public Button CancelButton;
 }
 
-/// <summary>The main menu scene's stables and horse-for-tokens parts.</summary>
+/// <summary>The main menu scene's stables, horse-for-tokens parts and girl.</summary>
 public sealed class MainMenuScene
 {
     public MainMenuRoot Root;
+    public ReloadGirl Girl;
     public Transform StableList;
     public CanvasGroup Options;
     public AudioSource ButtonSound;
@@ -83,6 +84,16 @@ public sealed class MainMenuScene
     public Text TokenText;
     public GameObject HorseNotification;
     public GameObject TokenNotification;
+}
+
+/// <summary>The Dressup scene's girl spawn, clothes controller and hire panel.</summary>
+public sealed class DressupScene
+{
+    public DressupRoot Root;
+    public GirlSpawn GirlSpawn;
+    public GirlController GirlController;
+    public HirePanel HirePanel;
+    public GameObject HireConfirmation;
 }
 
 /// <summary>
@@ -109,6 +120,9 @@ public static class Scenes
     /// <summary>The main menu scene built last (by LoadMainMenuCommand), or null.</summary>
     public static MainMenuScene MainMenu;
 
+    /// <summary>The Dressup scene built last (by StartDressupMiniGameCommand), or null.</summary>
+    public static DressupScene Dressup;
+
     /// <summary>
     /// Registers the builders of the module scenes the code loads by name, then builds the Main
     /// scene: MainRoot with the loading view, the start button and the quit view under it. Loading
@@ -122,12 +136,14 @@ public static class Scenes
         IAP = null;
         Notifications = null;
         MainMenu = null;
+        Dressup = null;
         EngineHost.RegisterScene("PersistantData", () => BuildPersistantData());
         EngineHost.RegisterScene("Ads", () => BuildAds());
         EngineHost.RegisterScene("Analytics", () => BuildAnalytics());
         EngineHost.RegisterScene("IAP", () => BuildIAP());
         EngineHost.RegisterScene("Notifications", () => BuildNotifications());
         EngineHost.RegisterScene("MainMenu", () => BuildMainMenu());
+        EngineHost.RegisterScene("Dressup", () => BuildDressup());
 
         MainScene scene = new MainScene();
         GameObject root = new GameObject("Main");
@@ -305,8 +321,9 @@ public static class Scenes
     /// <summary>
     /// MAINMENU (stables issue): the main menu scene, built when the code loads "MainMenu":
     /// MainMenuRoot with AutoLoadData (four preset horses, background 0), the stables
-    /// (StableDoorsView with a stable prefab and a mane container), the horse-for-tokens button
-    /// and, last, StableControlView, whose registration creates a stable per saved horse.
+    /// (StableDoorsView with a stable prefab and a mane container), the horse-for-tokens button,
+    /// the girl (reloaded when a dress-up outfit is saved) and, last, StableControlView, whose
+    /// registration creates a stable per saved horse.
     /// </summary>
     public static MainMenuScene BuildMainMenu()
     {
@@ -379,12 +396,97 @@ public static class Scenes
             MiniGameButton(scene.Options.gameObject, type, type >= WelbeVel.Modules.Modifications.Config.MiniGameType.Makeup);
         }
 
+        GirlSpawn girlSpawn = GirlSpawn(root);
+        GameObject girl = Child(root, "Girl");
+        scene.Girl = girl.AddComponent<ReloadGirl>();
+        scene.Girl.spawn = girlSpawn;
+        girl.SetActive(true);
+
         GameObject control = Child(root, "StableControl");
-        control.AddComponent<StableControlView>();
+        control.AddComponent<StableControlView>()._girl = scene.Girl;
         control.SetActive(true);
 
         MainMenu = scene;
         return scene;
+    }
+
+    /// <summary>
+    /// The Dressup scene, built when the code loads "Dressup": DressupRoot with the girl spawn, the
+    /// reload view that tells the main menu, the clothes controller and the hire panel (its
+    /// confirmation hidden, gold through an add-currency view).
+    /// </summary>
+    public static DressupScene BuildDressup()
+    {
+        DressupScene scene = new DressupScene();
+        GameObject root = new GameObject("Dressup");
+        scene.Root = root.AddComponent<DressupRoot>();
+        scene.GirlSpawn = GirlSpawn(root);
+
+        GameObject controller = Child(root, "GirlController");
+        scene.GirlController = controller.AddComponent<GirlController>();
+        scene.GirlController.spawn = scene.GirlSpawn;
+        scene.GirlController._reload = Part<ReloadMainView>(root, "ReloadMain");
+        controller.SetActive(true);
+
+        scene.HireConfirmation = Child(root, "HireConfirmation");
+        GameObject hire = Child(root, "HirePanel");
+        scene.HirePanel = hire.AddComponent<HirePanel>();
+        scene.HirePanel.girlSpawn = scene.GirlSpawn;
+        scene.HirePanel.currencyView = Part<AddCurrencyView>(root, "Currency");
+        scene.HirePanel.hireConfirmation = scene.HireConfirmation;
+        scene.HirePanel.OnFailedPurchase = new UnityEngine.Events.UnityEvent();
+        hire.SetActive(true);
+
+        Dressup = scene;
+        return scene;
+    }
+
+    /// <summary>A GirlSpawn with its container and the girl prefabs; it spawns the owned girl at Start.</summary>
+    private static GirlSpawn GirlSpawn(GameObject root)
+    {
+        GameObject go = Child(root, "GirlSpawn");
+        GirlSpawn spawn = go.AddComponent<GirlSpawn>();
+        GameObject container = new GameObject("Container");
+        container.transform.SetParent(go.transform);
+        spawn.container = container.transform;
+        // Kept under an inactive holder, so the prefabs themselves never run.
+        GameObject prefabs = Child(go, "Prefabs");
+        spawn.girlPrefabs = new[] { GirlPrefab(prefabs, "Girl0"), GirlPrefab(prefabs, "Girl1") };
+        go.SetActive(true);
+        return spawn;
+    }
+
+    /// <summary>
+    /// A girl with two clothing categories of three items each; the start outfit wears item 0 of
+    /// category 0 and nothing of category 1.
+    /// </summary>
+    private static GameObject GirlPrefab(GameObject prefabs, string name)
+    {
+        GameObject girl = Child(prefabs, name);
+        List<Catagory> catagories = new List<Catagory>();
+        for (int c = 0; c < 2; c++)
+        {
+            GameObject catagoryObject = Child(girl, "Catagory" + c);
+            Zenrodor.Item[] items = new Zenrodor.Item[3];
+            for (int i = 0; i < items.Length; i++)
+            {
+                items[i] = Child(catagoryObject, "Item" + c + i).AddComponent<Zenrodor.ItemAppear>();
+            }
+            Catagory catagory = catagoryObject.AddComponent<Catagory>();
+            catagory.ID = c;
+            catagory._itemList = items;
+            catagoryObject.SetActive(true);
+            catagories.Add(catagory);
+        }
+        SaveGirl save = girl.AddComponent<SaveGirl>();
+        save._catagories = catagories;
+        save._startGirl = new Girl(new List<ClothingCatagory>
+        {
+            new ClothingCatagory { ID = 0, item = 0 },
+            new ClothingCatagory { ID = 1, item = -1 }
+        });
+        girl.SetActive(true);
+        return girl;
     }
 
     /// <summary>An inactive child with a Button, for a reward video.</summary>

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
@@ -9,7 +8,6 @@ using WelbeVel.Modules.Database.Views;
 using WelbeVel.Modules.IAP.Config;
 using WelbeVel.Modules.PersistantData.Config;
 using Xunit;
-using Zenrodor;
 
 namespace Game.Tests
 {
@@ -313,121 +311,69 @@ namespace Game.Tests
 
         #region J11
 
-        private GameObject _dressupRoot;
-        private GirlSpawn _girlSpawn;
-        private GirlController _girlController;
-        private HirePanel _hirePanel;
-        private GameObject _hireConfirmation;
+        private DressupScene _dressup;
+        private ICurrency _currency;
         private int _failedPurchases;
 
-        /// <summary>
-        /// A girl with two clothing categories of three items each; the start outfit wears item 0
-        /// of category 0 and nothing of category 1.
-        /// </summary>
-        private static GameObject BuildGirlPrefab(string name)
+        /// <summary>Boots to the main menu as the example does and clicks its Dressup button.</summary>
+        private MainMenuScene OpenDressup(int gold)
         {
-            var girl = new GameObject(name);
-            girl.SetActive(false);
-            var catagories = new List<Catagory>();
-            for (int c = 0; c < 2; c++)
-            {
-                var catagoryObject = new GameObject("Catagory" + c);
-                catagoryObject.transform.SetParent(girl.transform);
-                var items = new Item[3];
-                for (int i = 0; i < items.Length; i++)
-                {
-                    var itemObject = new GameObject("Item" + c + i);
-                    itemObject.transform.SetParent(catagoryObject.transform);
-                    items[i] = itemObject.AddComponent<ItemAppear>();
-                    itemObject.SetActive(false);
-                }
-                catagoryObject.SetActive(false);
-                Catagory catagory = catagoryObject.AddComponent<Catagory>();
-                catagory.ID = c;
-                catagory._itemList = items;
-                catagoryObject.SetActive(true);
-                catagories.Add(catagory);
-            }
-            SaveGirl save = girl.AddComponent<SaveGirl>();
-            save._catagories = catagories;
-            save._startGirl = new Girl(new List<ClothingCatagory>
-            {
-                new ClothingCatagory { ID = 0, item = 0 },
-                new ClothingCatagory { ID = 1, item = -1 }
-            });
-            girl.SetActive(true);
-            return girl;
+            EngineHost.Reset();
+            Persistance.DeleteSave();
+            MainMenuScene menu = MainMenuTests.BootToMainMenu();
+            _currency = menu.Root.context.injectionBinder.GetInstance<ICurrency>();
+            Scenes.PersistantData.AddCurrency.AddCurrency(gold);
+            Array.Find(menu.Options.gameObject.GetComponentsInChildren<Button>(), b => b.name == "DressupButton").onClick.Invoke();
+            Assert.Contains("Dressup", EngineHost.LoadedScenes);
+            _dressup = Scenes.Dressup;
+            _dressup.HirePanel.OnFailedPurchase.AddListener(() => _failedPurchases++);
+            EngineHost.RunFrames(1);
+            return menu;
         }
 
-        private void BuildDressup()
+        private static Catagory Shown(GirlSpawn spawn, int id)
         {
-            _dressupRoot = new GameObject("Dressup");
-            _dressupRoot.AddComponent<DressupRoot>();
-            var container = new GameObject("Container");
-            container.transform.SetParent(_dressupRoot.transform);
-            var prefabs = new[] { BuildGirlPrefab("Girl0"), BuildGirlPrefab("Girl1") };
-            _girlSpawn = Add<GirlSpawn>(_dressupRoot, "GirlSpawn", ("container", container.transform), ("girlPrefabs", prefabs));
-            ReloadMainView reload = Add<ReloadMainView>(_dressupRoot, "Reload");
-            _girlController = Add<GirlController>(_dressupRoot, "GirlController", ("spawn", _girlSpawn), ("_reload", reload));
-            _hireConfirmation = new GameObject("HireConfirmation");
-            _hireConfirmation.SetActive(false);
-            _hirePanel = Add<HirePanel>(_dressupRoot, "HirePanel");
-            _hirePanel.girlSpawn = _girlSpawn;
-            _hirePanel.currencyView = Add<AddCurrencyView>(_dressupRoot, "Currency");
-            _hirePanel.hireConfirmation = _hireConfirmation;
-            _hirePanel.OnFailedPurchase = new UnityEngine.Events.UnityEvent();
-            _hirePanel.OnFailedPurchase.AddListener(() => _failedPurchases++);
-            EngineHost.RunFrames(2);
-        }
-
-        private Catagory ShownCatagory(int id)
-        {
-            return _girlSpawn.spawnedGirl.GetComponent<SaveGirl>()._catagories[id];
+            return spawn.spawnedGirl.GetComponent<SaveGirl>()._catagories[id];
         }
 
         [Fact]
-        public void J11_Dressup_SavedOutfitComesBack_AndHiringSwapsTheGirl()
+        public void J11_Dressup_SavedOutfitReachesTheMainMenuGirl_AndHiringSwapsTheGirl()
         {
-            NewGame();
-            _data.AddCurrency.AddCurrency(100);
-            BuildDressup();
-            Assert.Equal(0, ShownCatagory(0).CurrentItem);
+            MainMenuScene menu = OpenDressup(100);
+            Assert.Equal(0, Shown(_dressup.GirlSpawn, 0).CurrentItem);
 
-            _girlController.ChangeClothes(0, 2);
-            _girlController.ChangeClothes(1, 1);
-            Assert.True(ShownCatagory(0)._itemList[2].gameObject.activeSelf);
-            Assert.False(ShownCatagory(0)._itemList[0].gameObject.activeSelf);
-            bool reloaded = false;
-            Get<WelbeVel.Modules.MiniGames.Config.ReloadGirlSignal>().AddListener(() => reloaded = true);
-            _girlController.SaveGirl();
-            Assert.True(reloaded);
+            _dressup.GirlController.ChangeClothes(0, 2);
+            _dressup.GirlController.ChangeClothes(1, 1);
+            Assert.True(Shown(_dressup.GirlSpawn, 0)._itemList[2].gameObject.activeSelf);
+            Assert.False(Shown(_dressup.GirlSpawn, 0)._itemList[0].gameObject.activeSelf);
+            _dressup.GirlController.SaveGirl();
 
-            _girlSpawn.SpawnGirl(0);
-            EngineHost.RunFrames(2);
-            Assert.Equal(2, ShownCatagory(0).CurrentItem);
-            Assert.Equal(1, ShownCatagory(1).CurrentItem);
-            Assert.True(ShownCatagory(0)._itemList[2].gameObject.activeSelf);
+            // The main menu's girl loads the saved outfit 0.2 s (10 frames) later.
+            EngineHost.RunFrames(5);
+            Assert.Equal(0, Shown(menu.Girl.spawn, 0).CurrentItem);
+            EngineHost.RunFrames(10);
+            Assert.Equal(2, Shown(menu.Girl.spawn, 0).CurrentItem);
+            Assert.Equal(1, Shown(menu.Girl.spawn, 1).CurrentItem);
+            Assert.True(Shown(menu.Girl.spawn, 0)._itemList[2].gameObject.activeSelf);
 
-            _hirePanel.BuyGirl(1, 60);
-            Assert.True(_hireConfirmation.activeSelf);
-            _hirePanel.Purchase();
-            Assert.Equal(Global.CurrencyMin + 40, Get<ICurrency>().Amount);
-            Assert.Equal("Girl1(Clone)", _girlSpawn.spawnedGirl.name);
+            _dressup.HirePanel.BuyGirl(1, 60);
+            Assert.True(_dressup.HireConfirmation.activeSelf);
+            _dressup.HirePanel.Purchase();
+            Assert.Equal(Global.CurrencyMin + 40, _currency.Amount);
+            Assert.Equal("Girl1(Clone)", _dressup.GirlSpawn.spawnedGirl.name);
             Assert.Equal(1, PlayerPrefs.GetInt("OwnedGirl", 0));
         }
 
         [Fact]
         public void J11_Slip_HiringWithoutEnoughGold_RaisesFailedPurchase()
         {
-            NewGame();
-            _data.AddCurrency.AddCurrency(10);
-            BuildDressup();
+            OpenDressup(10);
 
-            _hirePanel.BuyGirl(1, 60);
+            _dressup.HirePanel.BuyGirl(1, 60);
 
             Assert.Equal(1, _failedPurchases);
-            Assert.False(_hireConfirmation.activeSelf);
-            Assert.Equal(Global.CurrencyMin + 10, Get<ICurrency>().Amount);
+            Assert.False(_dressup.HireConfirmation.activeSelf);
+            Assert.Equal(Global.CurrencyMin + 10, _currency.Amount);
         }
 
         #endregion J11
