@@ -1,33 +1,16 @@
 using System;
-using UnityEngine;
-using UnityEngine.UI;
+using WelbeVel.Modules.Common.Views;
 
 namespace WelbeVel.Modules.Main.Views
 {
 	/// <summary>
 	/// A close button. Raises OnClick when its button is clicked.
 	/// </summary>
-	public class CloseContextButtonView : strange.extensions.mediation.impl.View
+	public class CloseContextButtonView : ButtonView
 	{
 		public event Action OnClick;
 
-		[SerializeField]
-		[Header("Close Button")]
-		private Button _button;
-
-		internal void Init()
-		{
-			if (_button != null)
-				_button.onClick.AddListener(onClick);
-		}
-
-		internal void CleanUp()
-		{
-			if (_button != null)
-				_button.onClick.RemoveListener(onClick);
-		}
-
-		private void onClick()
+		protected override void onClick()
 		{
 			if (OnClick != null)
 			{
