@@ -71,7 +71,7 @@ public sealed class NotificationsScene
     public Button CancelButton;
 }
 
-/// <summary>The main menu scene's stables, horse-for-tokens parts and girl.</summary>
+/// <summary>The main menu scene's stables, horse-for-tokens parts, girl and mini-game result stars.</summary>
 public sealed class MainMenuScene
 {
     public MainMenuRoot Root;
@@ -84,6 +84,7 @@ public sealed class MainMenuScene
     public Text TokenText;
     public GameObject HorseNotification;
     public GameObject TokenNotification;
+    public Image[] Stars;
 }
 
 /// <summary>The Dressup scene's girl spawn, clothes controller and hire panel.</summary>
@@ -322,8 +323,8 @@ public static class Scenes
     /// MAINMENU (stables issue): the main menu scene, built when the code loads "MainMenu":
     /// MainMenuRoot with AutoLoadData (four preset horses, background 0), the stables
     /// (StableDoorsView with a stable prefab and a mane container), the horse-for-tokens button,
-    /// the girl (reloaded when a dress-up outfit is saved) and, last, StableControlView, whose
-    /// registration creates a stable per saved horse.
+    /// the mini-game result stars, the girl (reloaded when a dress-up outfit is saved) and, last,
+    /// StableControlView, whose registration creates a stable per saved horse.
     /// </summary>
     public static MainMenuScene BuildMainMenu()
     {
@@ -395,6 +396,16 @@ public static class Scenes
         {
             MiniGameButton(scene.Options.gameObject, type, type >= WelbeVel.Modules.Modifications.Config.MiniGameType.Makeup);
         }
+
+        // The last mini-game's result as three stars; it stays when the mini-game closes.
+        GameObject result = Child(root, "Result");
+        scene.Stars = new Image[3];
+        for (int i = 0; i < scene.Stars.Length; i++)
+        {
+            scene.Stars[i] = Part<Image>(result, "Star" + i);
+        }
+        EngineHost.SetField(result.AddComponent<WelbeVel.Modules.MiniGames.Views.BaseMiniGameResultView>(), "_stars", scene.Stars);
+        result.SetActive(true);
 
         GirlSpawn girlSpawn = GirlSpawn(root);
         GameObject girl = Child(root, "Girl");

@@ -58,6 +58,11 @@ namespace UnityEngine
         {
             return m_GameObject.GetComponentsInChildren<T>();
         }
+
+        public T[] GetComponentsInChildren<T>(bool includeInactive)
+        {
+            return m_GameObject.GetComponentsInChildren<T>(includeInactive);
+        }
     }
 
     public class Behaviour : Component

@@ -134,14 +134,20 @@ namespace UnityEngine
         /// </summary>
         public T[] GetComponentsInChildren<T>()
         {
+            return GetComponentsInChildren<T>(false);
+        }
+
+        /// <summary>As above; with <paramref name="includeInactive"/> inactive objects are included too.</summary>
+        public T[] GetComponentsInChildren<T>(bool includeInactive)
+        {
             List<T> found = new List<T>();
-            Collect(this, found);
+            Collect(this, found, includeInactive);
             return found.ToArray();
         }
 
-        private static void Collect<T>(GameObject go, List<T> found)
+        private static void Collect<T>(GameObject go, List<T> found, bool includeInactive)
         {
-            if (!go.activeInHierarchy)
+            if (!includeInactive && !go.activeInHierarchy)
             {
                 return;
             }
@@ -161,7 +167,7 @@ namespace UnityEngine
 
             foreach (Transform child in go.m_Transform.m_Children.ToArray())
             {
-                Collect(child.gameObject, found);
+                Collect(child.gameObject, found, includeInactive);
             }
         }
     }

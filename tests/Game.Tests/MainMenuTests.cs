@@ -59,7 +59,7 @@ namespace Game.Tests
             return Scenes.MainMenu;
         }
 
-        private static Transform Find(Transform parent, string name)
+        internal static Transform Find(Transform parent, string name)
         {
             foreach (Transform child in parent)
             {
@@ -88,7 +88,7 @@ namespace Game.Tests
             Stable[] stables = menu.StableList.gameObject.GetComponentsInChildren<Stable>();
             Assert.Equal(4, stables.Length);
             Assert.Equal(4, Persistance.HorseList.Count);
-            Assert.True(File.Exists(Application.persistentDataPath + "SaveGame.sav"));
+            Assert.True(File.Exists(Application.persistentDataPath + "/SaveGame.sav"));
             Assert.Equal(new[] { "Bella", "Storm", "Sunny", "Midnight" }, stables.Select(s => s.Prefab.NameText.text));
 
             Transform bella = stables[0].Prefab.transform;

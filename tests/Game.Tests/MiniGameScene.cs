@@ -14,8 +14,9 @@ namespace Game.Tests
 {
     /// <summary>
     /// A mini-game scene built in code, as the engine would load it: the root with its context, the
-    /// mini-game view with two steps, prev/next/reset/end buttons, a button trigger and a 2D trigger
-    /// with two timer actions (the states) and a completion tick on the first step, and the result view with three stars.
+    /// mini-game view with three steps, prev/next/reset/end buttons, a button trigger and a 2D
+    /// trigger with two timer actions (the states) and a completion tick on the first step, and a
+    /// button trigger with two timer actions on each later step, hidden until switched to.
     /// </summary>
     public class MiniGameScene
     {
@@ -23,8 +24,10 @@ namespace Game.Tests
         public BaseMiniGameView Game;
         public GameObject Step1;
         public GameObject Step2;
+        public GameObject Step3;
         public Image Icon1;
-        public Image Icon2;
+        public Button Tool2;
+        public Button Tool3;
         public Button Prev;
         public Button Next;
         public Button Reset;
@@ -34,7 +37,6 @@ namespace Game.Tests
         public GameObject Tick;
         public TimerActionView ShortTimer;
         public TimerActionView LongTimer;
-        public Image[] Stars;
 
         public static MiniGameScene Build(string sceneName, MiniGameName name, int maneID, float shortTime, float longTime)
         {
@@ -49,14 +51,16 @@ namespace Game.Tests
             });
 
             scene.Icon1 = Add<Image>(scene.Game.gameObject, "Icon1", null, null);
-            scene.Icon2 = Add<Image>(scene.Game.gameObject, "Icon2", null, null);
             scene.Step1 = new GameObject("Step1");
             scene.Step1.transform.SetParent(scene.Game.transform);
-            // Steps other than the first are hidden in the scene until switched to.
-            scene.Step2 = new GameObject("Step2");
-            scene.Step2.SetActive(false);
-            scene.Step2.transform.SetParent(scene.Game.transform);
-            scene.Game.List = new[] { Model(scene.Icon1, scene.Step1), Model(scene.Icon2, scene.Step2) };
+            scene.Step2 = LaterStep(scene.Game, "Step2", shortTime, out scene.Tool2);
+            scene.Step3 = LaterStep(scene.Game, "Step3", shortTime, out scene.Tool3);
+            scene.Game.List = new[]
+            {
+                Model(scene.Icon1, scene.Step1),
+                Model(Add<Image>(scene.Game.gameObject, "Icon2", null, null), scene.Step2),
+                Model(Add<Image>(scene.Game.gameObject, "Icon3", null, null), scene.Step3),
+            };
 
             scene.Brush = Add<Button>(scene.Step1, "Brush", null, null);
             Add<TriggerButtonView>(scene.Step1, "BrushTrigger", null, view => view.helpers = new[] { scene.Brush });
@@ -81,16 +85,24 @@ namespace Game.Tests
             scene.Reset = AddButton<ResetMiniGameButtonView>(scene.Root, "Reset", ButtonTypes.None, null);
             scene.End = AddButton<EndMiniGameButtonView>(scene.Root, "End", ButtonTypes.None, null);
 
-            Add<BaseMiniGameResultView>(scene.Root, "Result", go =>
-            {
-                scene.Stars = new Image[3];
-                for (int i = 0; i < scene.Stars.Length; i++)
-                {
-                    scene.Stars[i] = Add<Image>(go, "Star" + i, null, null);
-                }
-            }, view => EngineHost.SetField(view, "_stars", scene.Stars));
-
             return scene;
+        }
+
+        /// <summary>
+        /// A step hidden in the scene until switched to: a tool button whose trigger starts the
+        /// step's two timer actions.
+        /// </summary>
+        private static GameObject LaterStep(BaseMiniGameView game, string name, float time, out Button tool)
+        {
+            GameObject step = new GameObject(name);
+            step.SetActive(false);
+            step.transform.SetParent(game.transform);
+            Button button = Add<Button>(step, name + "Tool", null, null);
+            Add<TriggerButtonView>(step, name + "Trigger", null, view => view.helpers = new[] { button });
+            Add<TimerActionView>(step, name + "Timer1", null, view => view.Timer = time);
+            Add<TimerActionView>(step, name + "Timer2", null, view => view.Timer = time);
+            tool = button;
+            return step;
         }
 
         private static MiniGameModel Model(Image icon, GameObject objectiveParent)

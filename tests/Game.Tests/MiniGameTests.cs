@@ -25,20 +25,20 @@ namespace Game.Tests
         {
             Modules modules = Modules.Build();
             Horse horse = CurrentHorse(1);
-            MiniGameScene scene = MiniGameScene.Build("Braiding", MiniGameName.Braiding, 4, 0.1f, 0.2f);
-            EngineHost.RunFrames(1);
+            MiniGameScene scene = modules.Open("Braiding", MiniGameName.Braiding, 4, 0.1f, 0.2f);
 
             // Steps: first shown with prev disabled; next moves on and disables itself at the end.
-            Assert.True(scene.Step1.activeSelf && !scene.Step2.activeSelf);
+            Assert.True(scene.Step1.activeSelf && !scene.Step2.activeSelf && !scene.Step3.activeSelf);
             Assert.False(scene.Prev.gameObject.activeSelf);
             Assert.True(scene.Next.gameObject.activeSelf);
             scene.Next.onClick.Invoke();
             Assert.True(!scene.Step1.activeSelf && scene.Step2.activeSelf && !scene.Icon1.enabled);
             Assert.True(scene.Prev.gameObject.activeSelf);
+            scene.Next.onClick.Invoke();
+            Assert.True(!scene.Step2.activeSelf && scene.Step3.activeSelf);
             Assert.False(scene.Next.gameObject.activeSelf);
             scene.Prev.onClick.Invoke();
-            Assert.True(scene.Step1.activeSelf && !scene.Step2.activeSelf);
-            scene.Next.onClick.Invoke();
+            Assert.True(scene.Step2.activeSelf && !scene.Step3.activeSelf);
             scene.Reset.onClick.Invoke();
             Assert.True(scene.Step1.activeSelf && !scene.Step2.activeSelf);
             Assert.False(scene.Prev.gameObject.activeSelf);
@@ -66,41 +66,50 @@ namespace Game.Tests
             Assert.Equal(new IState[] { scene.ShortTimer, scene.LongTimer }, done);
             Assert.Equal(100f, progress[progress.Count - 1]);
             Assert.True(scene.Tick.activeSelf);
+            Assert.False(allDone);
+
+            // The objectives of the steps hidden at start count too.
+            scene.Next.onClick.Invoke();
+            scene.Tool2.onClick.Invoke();
+            EngineHost.RunFrames(12);
+            scene.Next.onClick.Invoke();
+            scene.Tool3.onClick.Invoke();
+            EngineHost.RunFrames(12);
             Assert.True(allDone);
 
             int gold = modules.Currency.Amount;
             int xp = modules.Experience.EXP;
             scene.End.onClick.Invoke();
+            EngineHost.RunFrames(2);
 
             MiniGameData data = Global.ReturnDataWithName(MiniGameName.Braiding);
             Assert.Equal(1, AdsHandler.Instance.AdsRequested);
             Assert.Equal(4, horse.GetManeID());
-            Assert.True(File.Exists(Application.persistentDataPath + "SaveGame.sav"));
-            Assert.Equal(Stars(1f, 3), Array.ConvertAll(scene.Stars, star => star.fillAmount));
+            Assert.True(File.Exists(Application.persistentDataPath + "/SaveGame.sav"));
+            // The main menu's stars show the score once the mini-game root is gone.
+            Assert.Null(UnityEngine.Object.FindObjectOfType<MiniGameRoot>());
+            AssertStars(1f, modules.Menu.Stars);
             Assert.Equal(Math.Min(gold + (int)data.MaximumGold, Global.CurrencyMax), modules.Currency.Amount);
             Assert.Equal(xp + (int)data.MaximumXP, modules.Experience.EXP);
-            EngineHost.RunFrames(1);
-            Assert.Null(UnityEngine.Object.FindObjectOfType<MiniGameRoot>());
-            Assert.NotNull(UnityEngine.Object.FindObjectOfType<MainMenuRoot>());
         }
 
         [Fact]
-        public void J6_EndingWithStatesUndone_ScoresHalf_KeepsTheOldMane()
+        public void J6_EndingAfterTheFirstOfThreeSteps_ScoresAThird_KeepsTheOldMane()
         {
             Modules modules = Modules.Build();
             Horse horse = CurrentHorse(1);
-            MiniGameScene scene = MiniGameScene.Build("Spa", MiniGameName.Spa, 4, 0.1f, 10f);
-            EngineHost.RunFrames(1);
+            MiniGameScene scene = modules.Open("HairSalon", MiniGameName.HairSalon, 4, 0.1f, 0.1f);
             scene.Brush.onClick.Invoke();
             EngineHost.RunFrames(10);
             int gold = modules.Currency.Amount;
 
             scene.End.onClick.Invoke();
+            EngineHost.RunFrames(1);
 
-            MiniGameData data = Global.ReturnDataWithName(MiniGameName.Spa);
+            MiniGameData data = Global.ReturnDataWithName(MiniGameName.HairSalon);
             Assert.Equal(1, horse.GetManeID());
-            Assert.Equal(Stars(0.5f, 3), Array.ConvertAll(scene.Stars, star => star.fillAmount));
-            Assert.Equal(gold + (int)Math.Round(data.MaximumGold / 2), modules.Currency.Amount);
+            AssertStars(1f / 3, modules.Menu.Stars);
+            Assert.Equal(gold + (int)Math.Round(data.MaximumGold / 3), modules.Currency.Amount);
         }
 
         [Theory]
@@ -289,6 +298,7 @@ namespace Game.Tests
         /// </summary>
         private class Modules
         {
+            public MainMenuScene Menu;
             public ICurrency Currency;
             public IExperience Experience;
 
@@ -300,23 +310,35 @@ namespace Game.Tests
                 MainMenuScene menu = MainMenuTests.BootToMainMenu();
 
                 Modules modules = new Modules();
+                modules.Menu = menu;
                 modules.Currency = menu.Root.context.injectionBinder.GetInstance<ICurrency>();
                 modules.Experience = menu.Root.context.injectionBinder.GetInstance<IExperience>();
                 return modules;
             }
+
+            /// <summary>
+            /// Clicks the mini-game's button in the main menu, which loads its scene, built here as
+            /// the scene file would be.
+            /// </summary>
+            public MiniGameScene Open(string sceneName, MiniGameName name, int maneID, float shortTime, float longTime)
+            {
+                MiniGameScene scene = null;
+                EngineHost.RegisterScene(sceneName, () => scene = MiniGameScene.Build(sceneName, name, maneID, shortTime, longTime));
+                MainMenuTests.Find(Menu.Options.transform, sceneName + "Button").GetComponent<Button>().onClick.Invoke();
+                EngineHost.RunFrames(1);
+                return scene;
+            }
         }
 
         /// <summary>
-        /// How full each star image should be for a completed share, out of the settings' stars.
+        /// Each star image is as full as the completed share gives, out of the settings' stars.
         /// </summary>
-        private static float[] Stars(float share, int images)
+        private static void AssertStars(float share, Image[] stars)
         {
-            float[] fills = new float[images];
-            for (int i = 0; i < images; i++)
+            for (int i = 0; i < stars.Length; i++)
             {
-                fills[i] = Math.Clamp(share * Global.MaxStars - i, 0f, 1f);
+                Assert.Equal(Math.Clamp(share * Global.MaxStars - i, 0f, 1f), stars[i].fillAmount, 3);
             }
-            return fills;
         }
 
         private static Horse CurrentHorse(int maneID)

@@ -7,9 +7,9 @@ namespace WelbeVel.HorseBraiding.SaveLoad
 
     public static class Persistance
     {
-        private static string path = Application.persistentDataPath + "SaveGame.sav";
-        private static string purchasePath = Application.persistentDataPath + "SaveGame.dat";
-        private static string girlPath = Application.persistentDataPath + "GirlSave.dat";
+        private static string path = Application.persistentDataPath + "/SaveGame.sav";
+        private static string purchasePath = Application.persistentDataPath + "/SaveGame.dat";
+        private static string girlPath = Application.persistentDataPath + "/GirlSave.dat";
 
         private static BaseHorse m_currentHorse;
         private static GameData _gameData;

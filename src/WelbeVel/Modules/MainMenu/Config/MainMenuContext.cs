@@ -5,6 +5,7 @@ using WelbeVel.Data.Entities;
 using WelbeVel.Modules.Common.Config;
 using WelbeVel.Modules.MainMenu.Controllers;
 using WelbeVel.Modules.MainMenu.Views;
+using WelbeVel.Modules.MiniGames.Views;
 using WelbeVel.Modules.Analysis.Views;
 
 namespace WelbeVel.Modules.MainMenu.Config
@@ -44,6 +45,7 @@ namespace WelbeVel.Modules.MainMenu.Config
             mediationBinder.Bind<MiniGamePurchaseView>().To<MiniGamePurchaseMediator>();
             mediationBinder.Bind<ReloadMainView>().To<ReloadMainMediator>();
             mediationBinder.Bind<StartMiniGameButtonView>().To<StartMiniGameButtonMediator>();
+            mediationBinder.Bind<BaseMiniGameResultView>().To<BaseMiniGameResultMediator>();
             mediationBinder.Bind<SendAnalyticsEventView>().To<SendAnalyticsEventMediator>();
         }
     }

@@ -12,8 +12,9 @@ using WelbeVel.Modules.Analysis.Views;
 namespace WelbeVel.Modules.MiniGames.Config {
     /// <summary>
     /// Binds a mini-game's views to their mediators and the signals that stay inside the
-    /// mini-game. DisableButton, SubmitResult and ReceivedResult signals come from the main
-    /// context's cross-context bindings, ShowAdsSignal from the ads context's.
+    /// mini-game. DisableButton and SubmitResult signals come from the main context's
+    /// cross-context bindings, ShowAdsSignal from the ads context's. The result view is mediated
+    /// by the main menu context, so it is still shown once this mini-game's root is removed.
     /// </summary>
     public class MiniGameContext : SignalContext {
 
@@ -36,7 +37,6 @@ namespace WelbeVel.Modules.MiniGames.Config {
             commandBinder.Bind<RemoveRootSignal>().To<RemoveRootCommand>();
 
             mediationBinder.Bind<BaseMiniGameView>().To<BaseMiniGameMediator>();
-            mediationBinder.Bind<BaseMiniGameResultView>().To<BaseMiniGameResultMediator>();
             mediationBinder.Bind<SwitchStateButtonView>().To<SwitchStateButtonMediator>();
             mediationBinder.Bind<ResetMiniGameButtonView>().To<ResetMiniGameButtonMediator>();
             mediationBinder.Bind<EndMiniGameButtonView>().To<EndMiniGameButtonMediator>();

@@ -83,7 +83,7 @@ namespace WelbeVel.Modules.MiniGames.Views {
         protected virtual void Start() {
             _view.Init();
             // The child order sets each state's ID and the total used for scoring.
-            _states = GetComponentsInChildren<IState>();
+            _states = GetComponentsInChildren<IState>(true);
             for(int i = 0 ; i < _states.Length ; i++) {
                 onSubscribeState(_states[i], i);
                 _states[i].OnCompleted += onStateCompleted;
