@@ -45,6 +45,14 @@ public static class Program
             Scenes.MainMenu.StableList.GetChild(0).GetComponent<Button>().onClick.Invoke();
             Console.WriteLine("current horse: " + Persistance.GetCurrentHorse().GetName()
                               + ", options shown: " + (Scenes.MainMenu.Options.alpha == 1f));
+
+            Console.WriteLine("== J17 Horse names: typing Blaze into the first stable's name field");
+            InputField name = Scenes.MainMenu.StableList.gameObject.GetComponentsInChildren<HorsePrefab>()[0].NameText;
+            name.text = "Blaze";
+            name.onEndEdit.Invoke(name.text);
+            string save = Application.persistentDataPath + "/SaveGame.sav";
+            Console.WriteLine("first horse: " + Persistance.HorseList[0].GetName() + ", saved to " + save
+                              + " at " + System.IO.File.GetLastWriteTime(save).ToString("HH:mm:ss.fff"));
         }
 
         Console.WriteLine("clicking Start again");

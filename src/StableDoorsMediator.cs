@@ -23,6 +23,9 @@ public class StableDoorsMediator : BaseMediator {
     [Inject]
     public ReloadMainMenuSignal _reloadMainMenuSignal { get; set; }
 
+    [Inject]
+    public OverHorseNameSignal _overHorseNameSignal { get; set; }
+
     protected override void Register()
     {
         _createNewStableSignal.AddListener(CreateNewStable);
@@ -30,8 +33,10 @@ public class StableDoorsMediator : BaseMediator {
         // creates them again.
         _submitResultSignal.AddListener(DestroyStables);
         _reloadMainMenuSignal.AddListener(_view.DestroyAll);
+        _overHorseNameSignal.AddListener(_view.RenameHorse);
 
         _view.OnDoorClick += OnDoorClicked;
+        _view.OnNameEdited += OnNameEdited;
 
         // _view.Init runs after base.Register, so the view's stable list exists only once
         // registration is done.
@@ -44,8 +49,10 @@ public class StableDoorsMediator : BaseMediator {
         _createNewStableSignal.RemoveListener(CreateNewStable);
         _submitResultSignal.RemoveListener(DestroyStables);
         _reloadMainMenuSignal.RemoveListener(_view.DestroyAll);
+        _overHorseNameSignal.RemoveListener(_view.RenameHorse);
 
         _view.OnDoorClick -= OnDoorClicked;
+        _view.OnNameEdited -= OnNameEdited;
 
         base.Remove();
         // CleanUp unhooks the click handler from each stable.
@@ -56,6 +63,11 @@ public class StableDoorsMediator : BaseMediator {
     {
         // Passes the clicked id on as the option type.
         _colorIDFactory.SetOptionType(id);
+    }
+
+    void OnNameEdited(int index, string name)
+    {
+        _overHorseNameSignal.Dispatch(index, name);
     }
 
     void DestroyStables(Result result)

@@ -26,6 +26,9 @@ public class StableDoorsView : BaseView
 
 	public event Action<int> OnDoorClick;
 
+	/// <summary>A stable's name field ended an edit: the stable's place in the list and the typed name.</summary>
+	public event Action<int, string> OnNameEdited;
+
 	internal override void Init()
 	{
 		// Init must run before CreateNewStable, RemoveStable or DestroyAll, because they all use
@@ -84,6 +87,14 @@ public class StableDoorsView : BaseView
 		door.SetID(id);
 		door.OnClick += DoorClicked;
 
+		// Horse ids repeat, so the stable's place in the list, the horse's place in the saved
+		// list, tells which horse is renamed.
+		int index = _stables.Count;
+		if (stable.Prefab.NameText != null)
+		{
+			stable.Prefab.NameText.onEndEdit.AddListener(name => NameEdited(index, name));
+		}
+
 		//Parent Stable To List
 		if (_stableListParent != null)
 		{
@@ -119,6 +130,28 @@ public class StableDoorsView : BaseView
 		{
 			tmpHandler(id);
 		}
+	}
+
+	void NameEdited(int index, string name)
+	{
+		Action<int, string> tmpHandler = OnNameEdited;
+
+		if (tmpHandler != null)
+		{
+			tmpHandler(index, name);
+		}
+	}
+
+	/// <summary>
+	/// Renames the horse of the stable at the index, shows the name it then has and saves the
+	/// game; the horse ignores an empty or unchanged name.
+	/// </summary>
+	internal void RenameHorse(int index, string name)
+	{
+		HorsePrefab prefab = _stables[index].Prefab;
+		prefab.HorseBase.SetName(name);
+		prefab.SetName(prefab.HorseBase.GetName(), true);
+		Persistance.SaveGame();
 	}
 
 	void PlayClick()

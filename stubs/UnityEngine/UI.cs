@@ -113,8 +113,23 @@ namespace UnityEngine.UI
 
     public class InputField : Selectable
     {
+        [Serializable]
+        public class SubmitEvent : UnityEvent<string>
+        {
+        }
+
         [SerializeField]
         private string m_Text = "";
+
+        [SerializeField]
+        private SubmitEvent m_OnEndEdit = new SubmitEvent();
+
+        /// <summary>The player's typing is the engine's part: an edit ends with onEndEdit.Invoke(the text).</summary>
+        public SubmitEvent onEndEdit
+        {
+            get { return m_OnEndEdit; }
+            set { m_OnEndEdit = value; }
+        }
 
         public string text
         {

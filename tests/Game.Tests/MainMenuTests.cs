@@ -219,7 +219,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J17_NamesAvoidRepeatsRenameMovesFolderAndSavedNameLoadsBack()
+        public void J17_NamesAvoidRepeats_AStableNameFieldRenamesItsHorseMovesItsFolderAndIsSaved()
         {
             string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
 
@@ -231,40 +231,39 @@ namespace Game.Tests
             INameGenerator single = new NameGenerator(new[] { "D" + tag });
             Assert.Equal(single.ReturnRandomName(), single.ReturnRandomName());
 
-            // Renaming moves the screenshot folder; empty or unchanged names are ignored.
-            Horse horse = new Horse();
-            horse.SetName("Old" + tag);
+            // Two saved horses of one configuration; the second has a screenshot folder.
+            foreach (string name in new[] { "First" + tag, "Old" + tag })
+            {
+                Horse horse = new Horse();
+                horse.SetID(2);
+                horse.SetName(name);
+                Persistance.AddHorse(horse);
+            }
+            Persistance.SaveGame();
+            ForgetLoadedGame();
             string oldFolder = Application.persistentDataPath + "/Old" + tag;
             string newFolder = Application.persistentDataPath + "/New" + tag;
             Directory.CreateDirectory(oldFolder);
             File.WriteAllText(oldFolder + "/Horse0.png", "");
-            horse.SetName("New" + tag);
-            horse.SetName("");
-            horse.SetName("New" + tag);
-            Assert.Equal("New" + tag, horse.GetName());
+            MainMenuScene menu = BootToMainMenu();
+            InputField field = menu.StableList.gameObject.GetComponentsInChildren<Stable>()[1].Prefab.NameText;
+
+            // An empty edit renames nothing; a new name renames that horse and moves its folder.
+            field.text = "";
+            field.onEndEdit.Invoke(field.text);
+            Assert.Equal("Old" + tag, field.text);
+            field.text = "New" + tag;
+            field.onEndEdit.Invoke(field.text);
             Assert.False(Directory.Exists(oldFolder));
             Assert.True(File.Exists(newFolder + "/Horse0.png"));
             Directory.Delete(newFolder, true);
 
-            // The name field shows the horse's name and a new name overrides the persistent one,
-            // which is saved and loaded back.
-            GameObject go = new GameObject("Horse");
-            InputField field = go.AddComponent<InputField>();
-            go.SetActive(false);
-            HorsePrefab prefab = go.AddComponent<HorsePrefab>();
-            EngineHost.SetField(prefab, "_bodyImages", new Image[0]);
-            EngineHost.SetField(prefab, "_maneImages", new Image[0]);
-            EngineHost.SetField(prefab, "_nameText", field);
-            go.SetActive(true);
-            HorsePersitent persitent = new HorsePersitent(7, horse.GetName(), null);
-            prefab.Instantiation(new HorseBody(Color.white), new HorseMane(Color.white), persitent);
-            Assert.Equal("New" + tag, field.text);
-            prefab.SetName("Star" + tag, true);
-            Assert.Equal("Star" + tag, field.text);
-            persitent.SaveName();
-            HorsePersitent loaded = new HorsePersitent(7, string.Empty, null);
-            loaded.LoadName();
-            Assert.Equal("Star" + tag, loaded.Name);
+            // After a restart the stables show the saved names.
+            EngineHost.Reset();
+            ForgetLoadedGame();
+            menu = BootToMainMenu();
+            Assert.Equal(new[] { "First" + tag, "New" + tag },
+                         menu.StableList.gameObject.GetComponentsInChildren<Stable>().Select(s => s.Prefab.NameText.text));
         }
     }
 }

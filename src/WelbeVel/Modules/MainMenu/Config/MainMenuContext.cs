@@ -26,6 +26,8 @@ namespace WelbeVel.Modules.MainMenu.Config
             // SubmitResultSignal, ReloadGirlSignal, ReloadMainMenuSignal, BuyMinigameSignal,
             // PassMiniGameNameSignal) come from the main context's cross-context bindings.
             injectionBinder.Bind<IColorIDFactory>().To<ColorIDFactory>().ToSingleton();
+            // A horse renamed through its stable's name field.
+            injectionBinder.Bind<OverHorseNameSignal>().ToSingleton();
 
             commandBinder.Bind<StartSignal>().To<StartMainMenuCommand>();
             commandBinder.Bind<ReceivedResultSignal>().To<ReceiveResultCommand>();
