@@ -53,6 +53,6 @@ public class ActionGroup : EventAction
 
         m_progress = new Progress(0, _actionList.Length, val);
 
-        ActionEvent(m_progress);
+        ActionEvent?.Invoke(m_progress);
     }
 }

@@ -35,6 +35,8 @@ public class ChangeParentAction : EventAction
 
     private void ChangeParent(Progress progress)
     {
+        m_progress = progress;
+
         // Progress below 100 does nothing, so the move happens only on completion and cannot be
         // undone here.
         if (progress.Percentage >= 100)

@@ -30,7 +30,7 @@ public class CollisionAction : EventAction
         {
             // One of one steps done, so Percentage reaches 100 on the first match.
             m_progress = new Progress(0, 1, 1) ;
-            ActionEvent(m_progress);
+            ActionEvent?.Invoke(m_progress);
         }
     }   
 }

@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using WelbeVel.HorseBraiding.SaveLoad;
 
@@ -15,10 +16,10 @@ public class DecorationContainerView : MonoBehaviour
 
     internal void SaveContainer()
     {
-        m_gameObjects = GetComponentsInChildren<GameObject>();
         m_decorations = GetComponentsInChildren<IDecoration>();
+        m_gameObjects = Array.ConvertAll(m_decorations, decoration => ((Component)decoration).gameObject);
 
-        for (int i = 0; i > m_gameObjects.Length; i++)
+        for (int i = 0; i < m_gameObjects.Length; i++)
         {
             m_decorations[i] = m_gameObjects[i].GetComponent<IDecoration>();
             m_decorations[i].SetPosition(m_gameObjects[i].transform.position);

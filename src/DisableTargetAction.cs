@@ -43,6 +43,8 @@ public class DisableTargetAction : EventAction
     {
         if (!ActiveState) return;
 
+        m_progress = progress;
+
         // Exactly 50 counts as not past the midpoint and keeps the target enabled.
         if (progress.Percentage > 50)
         {

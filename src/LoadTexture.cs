@@ -9,10 +9,14 @@ public class LoadTexture : MonoBehaviour {
 
 	void OnEnable()
 	{
-		// Each enable adds another Image component to this object.
-		m_image = gameObject.AddComponent<Image>();
+		// The Image is added on the first enable and reused on later ones.
+		m_image = GetComponent<Image>();
+		if (m_image == null)
+		{
+			m_image = gameObject.AddComponent<Image>();
+		}
 		// The path is relative to a Resources folder.
-		m_sprite = (Sprite)Resources.Load(_textureLocation);
+		m_sprite = Resources.Load<Sprite>(_textureLocation);
 
 		m_image.sprite = m_sprite;
 	}

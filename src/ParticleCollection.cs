@@ -190,12 +190,13 @@ public class ParticleData
     private ParticleSystem _particleSystem;
 
     /// <summary>
-    /// The stored value is written to the system's playback time.
+    /// The stored value is written to the system's duration.
     /// </summary>
     public void OverrideDuration(float duration)
     {
         _duration = duration;
-        _particleSystem.time = _duration;
+        ParticleSystem.MainModule main = _particleSystem.main;
+        main.duration = _duration;
     }
     
     public void OverrideDelay(float delay)

@@ -55,6 +55,7 @@ public class SnapAction : EventAction
         // Snaps only while this action is inactive; while active, reports are ignored.
         if (ActiveState) return;
 
+        m_progress = progress;
         _snapTarget.transform.position = m_startPosition;
     }
 }

@@ -52,6 +52,8 @@ public class SwipeAction : EventAction
 
 	private void GetSwipe()
 	{
+		if (!ActiveState) return;
+
 		if (Input.touchCount > 0)
 		{
 			var touch = Input.GetTouch(0).deltaPosition;

@@ -86,7 +86,8 @@ public class SwipeProgression : EventAction
             Vector2 _directionVector = Input.GetTouch(0).deltaPosition;
             float deltaAngle = Mathf.Atan2(_directionVector.x, _directionVector.y) * Mathf.Rad2Deg;
 
-            if (deltaAngle < m_desiredAngle + _errorBuffer && deltaAngle > m_desiredAngle - _errorBuffer)
+            // A finger held still has no direction and is no swipe.
+            if (_directionVector != Vector2.zero && deltaAngle < m_desiredAngle + _errorBuffer && deltaAngle > m_desiredAngle - _errorBuffer)
             {
                 _animator.speed += _strength;
                 m_isEnabled = false;

@@ -21,6 +21,8 @@ public class WobbleAnimation : MonoBehaviour
     [SerializeField]
     private float _wobbleMin = 0.001f;
 
+    private Coroutine _wobble;
+
     void OnEnable()
     {
         _transform = GetComponent<RectTransform>();
@@ -30,12 +32,12 @@ public class WobbleAnimation : MonoBehaviour
 
     void OnDisable()
     {
-        StopCoroutine(Wobble(_wobbleSize));
+        StopCoroutine(_wobble);
     }
 
     void StartWobble()
     {
-        StartCoroutine(Wobble(_wobbleSize));
+        _wobble = StartCoroutine(Wobble(_wobbleSize));
     }
     
     /// <summary>

@@ -135,6 +135,12 @@ namespace UnityEngine
             return asset;
         }
 
+        /// <summary>The asset at <paramref name="path"/> when it is a T, else null.</summary>
+        public static T Load<T>(string path) where T : Object
+        {
+            return Load(path) as T;
+        }
+
         /// <summary>Nothing is held that could be freed.</summary>
         public static void UnloadUnusedAssets()
         {

@@ -71,6 +71,8 @@ namespace UnityEngine
         private bool m_EnableEmission = true;
         [SerializeField]
         private float m_StartDelay;
+        [SerializeField]
+        private float m_Duration = 5f;
 
         public bool enableEmission
         {
@@ -78,7 +80,11 @@ namespace UnityEngine
             set { m_EnableEmission = value; }
         }
 
-        public float time { get; set; }
+        /// <summary>A handle on the system's main settings: what is set through a copy reaches the system.</summary>
+        public MainModule main
+        {
+            get { return new MainModule(this); }
+        }
 
         public float startDelay
         {
@@ -91,6 +97,22 @@ namespace UnityEngine
         public void Play(bool withChildren)
         {
             isPlaying = true;
+        }
+
+        public struct MainModule
+        {
+            private readonly ParticleSystem m_System;
+
+            internal MainModule(ParticleSystem system)
+            {
+                m_System = system;
+            }
+
+            public float duration
+            {
+                get { return m_System.m_Duration; }
+                set { m_System.m_Duration = value; }
+            }
         }
     }
 

@@ -130,7 +130,7 @@ namespace UnityEngine
 
         /// <summary>
         /// Components of this object and its children in hierarchy order, skipping inactive objects.
-        /// With T = GameObject it returns the active objects themselves.
+        /// T must be a component type or an interface, else it throws as the engine does.
         /// </summary>
         public T[] GetComponentsInChildren<T>()
         {
@@ -140,6 +140,11 @@ namespace UnityEngine
         /// <summary>As above; with <paramref name="includeInactive"/> inactive objects are included too.</summary>
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
+            if (!typeof(Component).IsAssignableFrom(typeof(T)) && !typeof(T).IsInterface)
+            {
+                throw new ArgumentException("GetComponentsInChildren requires that " + typeof(T).Name + " derives from Component or is an interface");
+            }
+
             List<T> found = new List<T>();
             Collect(this, found, includeInactive);
             return found.ToArray();
@@ -150,11 +155,6 @@ namespace UnityEngine
             if (!includeInactive && !go.activeInHierarchy)
             {
                 return;
-            }
-
-            if (go is T self)
-            {
-                found.Add(self);
             }
 
             foreach (Component component in go.m_Components)

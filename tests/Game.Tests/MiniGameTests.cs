@@ -245,13 +245,13 @@ namespace Game.Tests
 
             EngineHost.SendMessage(first.gameObject, "OnTriggerEnter2D", brushCollider);
             Assert.Equal(new[] { 50f }, reported);
-            Assert.False(group.IsComplete);
+            Assert.False(group.IsComplete || disabler.IsComplete);
             Assert.True(comb.activeSelf);
             Assert.Null(hair.transform.parent);
 
             EngineHost.SendMessage(second.gameObject, "OnTriggerEnter2D", brushCollider);
             Assert.Equal(new[] { 50f, 100f }, reported);
-            Assert.True(group.IsComplete);
+            Assert.True(group.IsComplete && disabler.IsComplete && changeParent.IsComplete);
             Assert.False(comb.activeSelf);
             Assert.Same(horse.transform, hair.transform.parent);
 
@@ -289,6 +289,121 @@ namespace Game.Tests
             Assert.Equal(new Vector3(2f, 2f, 2f), star.transform.localScale);
             grow.ResetAnimation();
             Assert.Equal(new Vector3(1f, 1f, 1f), star.transform.localScale);
+        }
+
+        [Fact]
+        public void J19_ActionsReportWithoutListeners_OnlyWhileActive_AndARestingFingerIsNoSwipe()
+        {
+            EngineHost.Reset();
+            Collider2D brush = new GameObject("Brush").AddComponent<Collider2D>();
+            brush.gameObject.tag = "Brush";
+
+            // A group nobody listens to lets the action's later listeners hear it too.
+            CollisionAction knot = new GameObject("Knot").AddComponent<CollisionAction>();
+            knot._targetTag = "Brush";
+            GameObject horse = new GameObject("Horse");
+            GameObject bow = new GameObject("Bow");
+            bow.SetActive(false);
+            bow.AddComponent<ActionGroup>()._actionList = new EventAction[] { knot };
+            ChangeParentAction tie = bow.AddComponent<ChangeParentAction>();
+            tie._activationAction = knot;
+            tie._targetObject = horse;
+            bow.SetActive(true);
+            EngineHost.SendMessage(knot.gameObject, "OnTriggerEnter2D", brush);
+            Assert.Same(horse.transform, bow.transform.parent);
+
+            // An inactive swipe action ignores a swipe up; an active one completes.
+            SwipeAction swipe = Inactive("Swipe").AddComponent<SwipeAction>();
+            EngineHost.SetField(swipe, "_desiredSwipe", new Vector2(0f, 1f));
+            EngineHost.SetField(swipe, "_errorBuffer", 10f);
+            swipe.gameObject.SetActive(true);
+            swipe.ActiveState = false;
+            EngineHost.SetTouch(new Vector2(0f, 5f));
+            EngineHost.RunFrames(1);
+            Assert.False(swipe.IsComplete);
+            swipe.ActiveState = true;
+            EngineHost.RunFrames(1);
+            Assert.True(swipe.IsComplete);
+
+            // A finger resting on the screen does not pass a swipe up on; moving it up does.
+            GameObject comb = Inactive("Comb");
+            comb.AddComponent<Animator>();
+            SwipeProgression progression = comb.AddComponent<SwipeProgression>();
+            knot.ActiveState = false;
+            EngineHost.SetField(progression, "_nextObject", knot);
+            EngineHost.SetField(progression, "_desiredDirection", new Vector2(0f, 1f));
+            EngineHost.SetField(progression, "_errorBuffer", 10f);
+            EngineHost.SetField(progression, "_animator", comb.GetComponent<Animator>());
+            EngineHost.SetField(progression, "_friction", 1f);
+            EngineHost.SetField(progression, "_startEnabled", true);
+            EngineHost.SetField(progression, "image", comb.AddComponent<Image>());
+            comb.SetActive(true);
+            EngineHost.SetTouch(Vector2.zero);
+            EngineHost.RunFrames(2);
+            Assert.False(knot.ActiveState);
+            EngineHost.SetTouch(new Vector2(0f, 5f));
+            EngineHost.RunFrames(1);
+            Assert.True(knot.ActiveState);
+        }
+
+        [Fact]
+        public void J19_ParticlesImagesAndDecorations_TakeTheirSettings()
+        {
+            EngineHost.Reset();
+
+            // A duration override sets each system's duration before it plays.
+            GameObject sparkles = Inactive("Sparkles");
+            ParticleData particle = new ParticleData();
+            EngineHost.SetField(particle, "_particleSystem", sparkles.AddComponent<ParticleSystem>());
+            ParticleCollection collection = sparkles.AddComponent<ParticleCollection>();
+            EngineHost.SetField(collection, "_particles", new[] { particle });
+            EngineHost.SetField(collection, "_overrideDuration", 2f);
+            EngineHost.SetField(collection, "_randomDuration", new Randomize());
+            EngineHost.SetField(collection, "_randomStartDelay", new Randomize());
+            sparkles.SetActive(true);
+            EngineHost.RunFrames(1);
+            Assert.Equal(2f, sparkles.GetComponent<ParticleSystem>().main.duration);
+            Assert.True(sparkles.GetComponent<ParticleSystem>().isPlaying);
+
+            // A loaded picture keeps one Image however often it is shown.
+            GameObject picture = Inactive("Picture");
+            picture.AddComponent<LoadTexture>()._textureLocation = "Pictures/Heart";
+            picture.SetActive(true);
+            picture.SetActive(false);
+            picture.SetActive(true);
+            Assert.Single(picture.GetComponents<Image>());
+
+            // Saving the container stores each decoration with its place on the current horse.
+            Horse horse = CurrentHorse(1);
+            GameObject mane = new GameObject("Mane");
+            mane.AddComponent<DecorationContainerView>();
+            GameObject star = Child(mane, "Star");
+            star.transform.position = new Vector3(3f, 4f, 0f);
+            Bow bow = star.AddComponent<Bow>();
+            star.SetActive(true);
+            EngineHost.SendMessage(mane, "SaveContainer");
+            Assert.Equal(new IDecoration[] { bow }, horse.GetItems());
+            Assert.Equal(new Vector3(3f, 4f, 0f), bow.Position);
+        }
+
+        /// <summary>
+        /// A decoration placed on the mane, as a scene's decoration would carry one.
+        /// </summary>
+        private class Bow : MonoBehaviour, IDecoration
+        {
+            public Vector3 Position;
+
+            public void SetPosition(Vector3 location)
+            {
+                Position = location;
+            }
+        }
+
+        private static GameObject Inactive(string name)
+        {
+            GameObject go = new GameObject(name);
+            go.SetActive(false);
+            return go;
         }
 
         /// <summary>

@@ -11,11 +11,10 @@ namespace WelbeVel.HorseBraiding.Drag
 
         void Start()
         {
-            // Without a container Target is parented to itself; Unity refuses to set a transform
-            // as its own parent.
+            // Without a container Target stays under its own parent.
             if (_container == null)
             {
-                _container = Target;
+                _container = Target.transform.parent.gameObject;
             }
         }
 
