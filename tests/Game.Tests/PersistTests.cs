@@ -7,6 +7,7 @@ using WelbeVel.Modules.Common;
 using WelbeVel.Modules.Database.Views;
 using WelbeVel.Modules.IAP.Config;
 using WelbeVel.Modules.PersistantData.Config;
+using WelbeVel.Modules.PersistantData.Views;
 using Xunit;
 
 namespace Game.Tests
@@ -119,6 +120,18 @@ namespace Game.Tests
             Assert.Equal(min + 25, Get<ICurrency>().Amount);
             Assert.Equal(xp, Get<IExperience>().EXP);
             Assert.Equal("MAX", _data.LevelText.text);
+        }
+
+        [Fact]
+        public void J8_ExperienceBarFollowsChanges_WithoutALevelText()
+        {
+            NewGame();
+            int[] levels = Global.ExperienceArray;
+            EngineHost.SetField(_data.ExperienceBar.transform.parent.GetComponent<ExperienceImageView>(), "_levelText", null);
+
+            Get<IExperience>().Add(levels[0] + (levels[1] - levels[0]) / 2);
+
+            Assert.Equal(0.5f, _data.ExperienceBar.fillAmount, 1);
         }
 
         [Fact]

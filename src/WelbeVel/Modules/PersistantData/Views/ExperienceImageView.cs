@@ -62,8 +62,8 @@ namespace WelbeVel.Modules.PersistantData.Views
         private void SetExperienceText(string text)
         {
             // Reads the level label as it stands, so the experience text follows whatever level
-            // text was set last.
-            if(_levelText.text.Equals("MAX"))
+            // text was set last; without a level label it shows the experience.
+            if(_experienceText != null && _levelText != null && _levelText.text.Equals("MAX"))
             {
                 _experienceText.text = "MAX";
             }
