@@ -69,10 +69,10 @@ namespace WelbeVel.HorseBraiding.SaveLoad
             if (File.Exists(path))
             {
                 BinaryFormatter bf = new BinaryFormatter();
-                FileStream fs = File.Open(path, FileMode.Open);
-
-                _gameData = (GameData)bf.Deserialize(fs);
-                fs.Close();
+                using (FileStream fs = File.Open(path, FileMode.Open))
+                {
+                    _gameData = (GameData)bf.Deserialize(fs);
+                }
 
                 return true;
             }
@@ -85,10 +85,10 @@ namespace WelbeVel.HorseBraiding.SaveLoad
             if (File.Exists(purchasePath))
             {
                 BinaryFormatter bf = new BinaryFormatter();
-                FileStream fs = File.Open(purchasePath, FileMode.Open);
-
-                _purchaseData = (PurchaseData)bf.Deserialize(fs);
-                fs.Close();
+                using (FileStream fs = File.Open(purchasePath, FileMode.Open))
+                {
+                    _purchaseData = (PurchaseData)bf.Deserialize(fs);
+                }
 
                 return true;
             }
@@ -101,10 +101,10 @@ namespace WelbeVel.HorseBraiding.SaveLoad
             if (File.Exists(girlPath))
             {
                 BinaryFormatter bf = new BinaryFormatter();
-                FileStream fs = File.Open(girlPath, FileMode.Open);
-
-                _girlData = (GirlData)bf.Deserialize(fs);
-                fs.Close();
+                using (FileStream fs = File.Open(girlPath, FileMode.Open))
+                {
+                    _girlData = (GirlData)bf.Deserialize(fs);
+                }
 
                 return true;
             }
