@@ -63,6 +63,7 @@ public class LoadScreenshot : MonoBehaviour
         }
         Rect rectTransform = new Rect(0, 0, www.texture.width, www.texture.height);
         Sprite sprite = Sprite.Create(www.textureNonReadable, rectTransform, new Vector2(0.5f, 0.5f));
+        www.Dispose();
 
         GameObject newScreenshot = Instantiate(_defaultImage);
         newScreenshot.transform.SetParent(gameObject.transform);

@@ -50,7 +50,7 @@ namespace UnityEngine
     }
 
     /// <summary>Reads a local file ("file://" + path) at once.</summary>
-    public class WWW
+    public class WWW : IDisposable
     {
         private readonly Texture2D m_Texture;
 
@@ -85,6 +85,11 @@ namespace UnityEngine
         public Texture2D textureNonReadable
         {
             get { return m_Texture; }
+        }
+
+        /// <summary>The file was read at once, so nothing is held to release.</summary>
+        public void Dispose()
+        {
         }
     }
 
