@@ -112,6 +112,7 @@ public class StableDoorsView : BaseView
 			throw new ArgumentNullException("stable");
 		}
 
+		stable.HorseClicked -= OnClicked;
 		_stables.Remove(stable);
 	}
 
