@@ -24,8 +24,8 @@ public class SwitchBackgrounds : MonoBehaviour
     {
         m_currentBackground = _backgrounds[m_currentSprite];
 
-        // Every background's unlock event calls Unlock, so an unlock refreshes the current view
-        // without checking which background was unlocked.
+        // Every background's unlock event calls Unlock, which refreshes the current view only if
+        // the current background is now owned.
         foreach (var background in _backgrounds)
         {
             background.Item.ItemUnlocked += Unlock;
@@ -134,6 +134,9 @@ public class SwitchBackgrounds : MonoBehaviour
 
     void Unlock()
     {
-        SetActiveState(true);
+        if (m_currentBackground.IsOwned)
+        {
+            SetActiveState(true);
+        }
     }
 }

@@ -291,6 +291,11 @@ namespace Game.Tests
             switcher.PreviousBackground();
             Assert.True(unowned.gameObject.activeSelf);
 
+            // Buying another background leaves the locked one on view locked.
+            inSeason.Item.ItemUnlock();
+            Assert.Equal(disabled, image.color);
+            Assert.True(lockIcon.activeSelf);
+
             unowned.Item.ItemUnlock();
             Assert.Equal(new Color(1f, 1f, 1f), image.color);
             Assert.False(lockIcon.activeSelf);
