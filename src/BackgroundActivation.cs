@@ -9,13 +9,14 @@ public class BackgroundActivation : MonoBehaviour
         gameObject.SetActive(false);
     }
 
-    private void OnEnable()
+    private void Awake()
     {
         _background.BackgroundSelected += SetState;
     }
 
     /// <summary>
-    /// Unsubscribe on destroy, not disable, so the hidden object still hears selection.
+    /// Subscribed once in Awake and unsubscribed on destroy, not disable, so the hidden object
+    /// still hears selection.
     /// </summary>
     private void OnDestroy()
     {

@@ -50,9 +50,14 @@ public class GameItem : BuyItemBase
             Hide();
         }
         
-        // The handler is removed only in OnDestroy, so enabling the item more than once adds Hide
-        // more than once.
+        // Removed again in OnDisable, or in OnDestroy when an unlocked item has already hidden
+        // itself above.
         _item.ItemUnlocked += Hide;
+    }
+
+    void OnDisable()
+    {
+        _item.ItemUnlocked -= Hide;
     }
 
     void OnDestroy()

@@ -21,7 +21,7 @@ namespace Zenrodor
             }
             
             // Choosing the item that is already shown hides it, so repeated calls toggle it.
-            if (_currentItemIndex != -1 && item == _currentItemIndex && !_itemList[_currentItemIndex].IsHidden())
+            if (_currentItemIndex != -1 && item == _currentItemIndex && _itemList[_currentItemIndex] != null && !_itemList[_currentItemIndex].IsHidden())
             {
                 HideCurrent();
                 return;
@@ -29,7 +29,11 @@ namespace Zenrodor
 
             HideCurrent();
             _currentItemIndex = item;
-            _itemList[item].Display();
+            // Empty slots in the list are allowed; the index is still taken as current.
+            if (_itemList[item] != null)
+            {
+                _itemList[item].Display();
+            }
         }
 
         public void ShowItem(Item item)
@@ -80,7 +84,10 @@ namespace Zenrodor
         {
             foreach (Item item in _itemList)
             {
-                item.Hide();
+                if (item != null)
+                {
+                    item.Hide();
+                }
             }
         }
 
