@@ -85,10 +85,10 @@ namespace WelbeVel.HorseBraiding.SaveLoad
             if (File.Exists(purchasePath))
             {
                 BinaryFormatter bf = new BinaryFormatter();
-                using (FileStream fs = File.Open(purchasePath, FileMode.Open))
-                {
-                    _purchaseData = (PurchaseData)bf.Deserialize(fs);
-                }
+                FileStream fs = File.Open(purchasePath, FileMode.Open);
+
+                _purchaseData = (PurchaseData)bf.Deserialize(fs);
+                fs.Close();
 
                 return true;
             }
