@@ -83,6 +83,9 @@ public class RewardAdvert : MonoBehaviour
     void ShowHeyzap()
     {
         // Handlers are attached before showing so that a result fired immediately is still caught.
+        // Any left attached by a tap before the last result are detached first, so each result
+        // is handled once.
+        UnSubscribe();
         Subscribe();
         HeyzapHandler.Instance.ShowRewardedVideoAds();
     }
@@ -92,6 +95,7 @@ public class RewardAdvert : MonoBehaviour
     /// </summary>
     void OnFetchFailed(string message)
     {
+        UnSubscribe();
         Invoke("Preload", 5);
     }
 

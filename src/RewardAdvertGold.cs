@@ -97,9 +97,12 @@ public class RewardAdvertGold : MonoBehaviour
 
     /// <summary>
     /// Handlers are attached before showing so that a result fired immediately is still caught.
+    /// Any left attached by a tap before the last result are detached first, so each result is
+    /// handled once.
     /// </summary>
     void ShowHeyzap()
     {
+        UnSubscribe();
         Subscribe();
         HeyzapHandler.Instance.ShowRewardedVideoAds();
     }
@@ -109,6 +112,7 @@ public class RewardAdvertGold : MonoBehaviour
     /// </summary>
     void OnFetchFailed(string message)
     {
+        UnSubscribe();
         Invoke("Preload", 5);
     }
 

@@ -6,7 +6,7 @@ using UnityEngine;
 
 /// <summary>
 /// Rewarded videos. PreloadRewardedVideoAd makes a video ready; ShowRewardedVideoAds plays it, or
-/// reports a show failure when none is ready.
+/// reports a show failure when none is ready, or a fetch failure when NextVideoFetchFails.
 /// </summary>
 public class HeyzapHandler
 {
@@ -24,6 +24,9 @@ public class HeyzapHandler
 	/// <summary>Whether the next video is watched to the end (a test sets it to false).</summary>
 	public bool NextVideoCompletes = true;
 
+	/// <summary>Whether the next video fails to load when shown: only a fetch failure is reported (a test sets it).</summary>
+	public bool NextVideoFetchFails;
+
 	public void PreloadRewardedVideoAd()
 	{
 		_videoReady = true;
@@ -37,6 +40,14 @@ public class HeyzapHandler
 			Debug.Log("HeyzapHandler (stand-in): no rewarded video ready");
 			if (OnRewardedVideoAdShowFailed != null)
 				OnRewardedVideoAdShowFailed("no video ready");
+			return;
+		}
+
+		if (NextVideoFetchFails)
+		{
+			Debug.Log("HeyzapHandler (stand-in): rewarded video failed to load");
+			if (OnRewardedVideoAdFetchFailed != null)
+				OnRewardedVideoAdFetchFailed("fetch failed");
 			return;
 		}
 

@@ -176,6 +176,26 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void J5_RewardVideoAfterAFetchFailurePaysOnce()
+        {
+            MainMenuScene menu = BootToMainMenu();
+            ICurrency currency = menu.Root.context.injectionBinder.GetInstance<ICurrency>();
+            int gold = currency.Amount;
+            Button tokenVideo = Find(menu.Root.transform, "RewardAdvert").GetComponent<Button>();
+            Button goldVideo = Find(menu.Root.transform, "RewardAdvertGold").GetComponent<Button>();
+
+            HeyzapHandler.Instance.NextVideoFetchFails = true;
+            tokenVideo.onClick.Invoke();
+            goldVideo.onClick.Invoke();
+            HeyzapHandler.Instance.NextVideoFetchFails = false;
+            tokenVideo.onClick.Invoke();
+            goldVideo.onClick.Invoke();
+
+            Assert.Equal(1, Persistance.GetTokens());
+            Assert.Equal(gold + 1, currency.Amount);
+        }
+
+        [Fact]
         public void J7_MiniGameButtonLoadsItsSceneAndABoughtItemUnlocksItsButton()
         {
             MainMenuScene menu = BootToMainMenu();
