@@ -184,12 +184,15 @@ namespace Game.Tests
             Button tokenVideo = Find(menu.Root.transform, "RewardAdvert").GetComponent<Button>();
             Button goldVideo = Find(menu.Root.transform, "RewardAdvertGold").GetComponent<Button>();
 
+            // Each video fails to load once, then the other button's video is watched.
             HeyzapHandler.Instance.NextVideoFetchFails = true;
             tokenVideo.onClick.Invoke();
+            HeyzapHandler.Instance.NextVideoFetchFails = false;
+            goldVideo.onClick.Invoke();
+            HeyzapHandler.Instance.NextVideoFetchFails = true;
             goldVideo.onClick.Invoke();
             HeyzapHandler.Instance.NextVideoFetchFails = false;
             tokenVideo.onClick.Invoke();
-            goldVideo.onClick.Invoke();
 
             Assert.Equal(1, Persistance.GetTokens());
             Assert.Equal(gold + 1, currency.Amount);
