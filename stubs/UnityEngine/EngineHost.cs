@@ -60,7 +60,7 @@ namespace UnityEngine
 
         /// <summary>
         /// Destroys every object at once (OnDisable, OnDestroy) and clears PlayerPrefs, scene builders, the
-        /// loaded-scene log, input, time, the Resources cache, opened urls and the quit flag.
+        /// loaded-scene log, input, time, the Resources cache, opened urls, the quit flag and the platform.
         /// </summary>
         public static void Reset()
         {
@@ -81,6 +81,7 @@ namespace UnityEngine
             LoadedScenes.Clear();
             OpenedUrls.Clear();
             QuitRequested = false;
+            Application.s_Platform = RuntimePlatform.Android;
             PlayerPrefs.s_Values.Clear();
             Resources.s_Cache.Clear();
             Input.s_KeysUp.Clear();
@@ -145,6 +146,12 @@ namespace UnityEngine
             }
 
             Input.s_Touches = touches;
+        }
+
+        /// <summary>Application.platform returns <paramref name="platform"/> until set again or Reset.</summary>
+        public static void SetPlatform(RuntimePlatform platform)
+        {
+            Application.s_Platform = platform;
         }
 
         public static void SetMousePosition(Vector3 position)

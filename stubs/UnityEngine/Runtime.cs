@@ -111,6 +111,14 @@ namespace UnityEngine
 
     public static class Application
     {
+        internal static RuntimePlatform s_Platform = RuntimePlatform.Android;
+
+        /// <summary>Android unless EngineHost.SetPlatform gave another; EngineHost.Reset restores Android.</summary>
+        public static RuntimePlatform platform
+        {
+            get { return s_Platform; }
+        }
+
         /// <summary>The folder in env GAME_DATA_PATH, else "WelbeVelGame" under the temp folder; created if missing. No trailing separator.</summary>
         public static string persistentDataPath
         {
@@ -145,6 +153,12 @@ namespace UnityEngine
             EngineHost.QuitRequested = true;
             Debug.Log("Application.Quit");
         }
+    }
+
+    public enum RuntimePlatform
+    {
+        IPhonePlayer = 8,
+        Android = 11,
     }
 
     public enum KeyCode

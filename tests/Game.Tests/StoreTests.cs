@@ -164,6 +164,10 @@ namespace Game.Tests
 
             Assert.False(string.IsNullOrEmpty(Global.MoreGameUrl));
             Assert.Equal(new[] { Global.MoreGameUrl }, EngineHost.OpenedUrls);
+
+            EngineHost.SetPlatform(RuntimePlatform.IPhonePlayer);
+            button.GetComponent<Button>().onClick.Invoke();
+            Assert.Equal("https://apps.apple.com/developer/welbevel", EngineHost.OpenedUrls[1]);
         }
     }
 }

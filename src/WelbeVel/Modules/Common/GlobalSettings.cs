@@ -78,13 +78,13 @@ namespace WelbeVel.Modules.Common
         }
 
         /// <summary>
-        /// Always returns the Android URL. _moreGamesUrlIOS is never read here.
+        /// The iOS URL on an iPhone player, the Android URL everywhere else.
         /// </summary>
         public string MoreGamesUrl
 		{
 			get
 			{
-				_moreGamesUrl = _moreGamesUrlAndroid;
+				_moreGamesUrl = Application.platform == RuntimePlatform.IPhonePlayer ? _moreGamesUrlIOS : _moreGamesUrlAndroid;
 
 				return _moreGamesUrl;
 			}
