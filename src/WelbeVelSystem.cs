@@ -71,12 +71,13 @@ public class WelbeVelSystem : MonoBehaviour, IShowAd
 	}
 
 	/// <summary>
-	/// Only a shown ad starts the timeout clock in Update.
+	/// Only a shown ad starts the timeout clock in Update, from zero.
 	/// </summary>
 	private void OnShow()
 	{
 		EnableBlackScreen();
 		_isShowing = true;
+		_counter = 0f;
 	}
 
 	private void SubscribeToEvents()
@@ -128,8 +129,7 @@ public class WelbeVelSystem : MonoBehaviour, IShowAd
 
 		_counter += Time.deltaTime;
 
-		// Treats an ad still showing after Timeout seconds as continued; the counter resets only
-		// here, so a showing that ends early leaves its elapsed time for the next one.
+		// Treats an ad still showing after Timeout seconds as continued.
 		if (_counter >= Timeout)
 		{
 			OnHandleContinue();

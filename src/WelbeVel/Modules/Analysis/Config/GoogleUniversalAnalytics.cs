@@ -16,15 +16,11 @@ namespace WelbeVel.Modules.Analysis.Config
 		{
 			// A value of -1 is passed when there is no event value.
 			SendEventToAnalytics(category, action, null, -1);
-
-			DebugEvents(category,action,string.Empty);
 		}
 
 		public void SendEventToAnalytics(string category,string action,string eventLabel)
 		{
 			SendEventToAnalytics(category,action,eventLabel,-1);
-
-			DebugEvents (category, action, eventLabel);
 		}
 
 		/// <summary>
