@@ -22,9 +22,9 @@ public class ScreenshotImage : MonoBehaviour
         }
     }
 
-    public void Initialization(string directoryPath, int ID)
+    public void Initialization(string filePath, int ID)
     {
-        m_path = directoryPath;
+        m_path = filePath;
         m_ID = ID;
     }
 
