@@ -13,7 +13,7 @@ public class SwitchBackgrounds : MonoBehaviour
 
     public BaseBackground[] _backgrounds;
 
-    private int m_currentSprite;
+    private int m_currentIndex;
     private BaseBackground m_currentBackground;
 
     /// <summary>
@@ -22,7 +22,7 @@ public class SwitchBackgrounds : MonoBehaviour
     /// </summary>
     void OnEnable()
     {
-        m_currentBackground = _backgrounds[m_currentSprite];
+        m_currentBackground = _backgrounds[m_currentIndex];
 
         // Every background's unlock event calls Unlock, which refreshes the current view only if
         // the current background is now owned.
@@ -62,30 +62,30 @@ public class SwitchBackgrounds : MonoBehaviour
             m_currentBackground.BackgroundSelected(false);
         }
         
-        if (_backgrounds[m_currentSprite].Action != null)
+        if (_backgrounds[m_currentIndex].Action != null)
         {
-            _backgrounds[m_currentSprite].Action.DeActivateFunction();
+            _backgrounds[m_currentIndex].Action.DeActivateFunction();
         }
 
         // The index wraps at both ends. With 5 backgrounds, stepping forward from 4 gives 0 and
         // stepping back from 0 gives 4.
-        m_currentSprite += i;
+        m_currentIndex += i;
 
-        if (m_currentSprite >= _backgrounds.Length)
+        if (m_currentIndex >= _backgrounds.Length)
         {
-            m_currentSprite = 0;
+            m_currentIndex = 0;
         }
 
-        if (m_currentSprite < 0)
+        if (m_currentIndex < 0)
         {
-            m_currentSprite = _backgrounds.Length - 1;
+            m_currentIndex = _backgrounds.Length - 1;
         }
 
-        m_currentBackground = _backgrounds[m_currentSprite];
+        m_currentBackground = _backgrounds[m_currentIndex];
 
         // Recurses in the same direction until a displayable background is found. If no background
         // can be displayed, this never ends.
-        if (!_backgrounds[m_currentSprite].CanDisplay())
+        if (!_backgrounds[m_currentIndex].CanDisplay())
         {
             Step(i);
             return;
