@@ -148,8 +148,6 @@ public class Randomize
         float randomMin = _randomMin;
         float randomMax = value;
 
-        float lastValue = 0; 
-
         // With keep-in-range, the first pick is stored and every later call returns a value within
         // plus or minus the factor of it. A stored 4 with factor 1 gives 3 to 5.
         if (_keepInRange)
@@ -166,8 +164,7 @@ public class Randomize
             _lastRandomValue = value;
         }
 
-        lastValue = Random.Range(randomMin, randomMax);
-        return lastValue;
+        return Random.Range(randomMin, randomMax);
     }
 }
 
