@@ -61,8 +61,8 @@ public class LoadScreenshot : MonoBehaviour
         {
             yield return new WaitForSeconds(_waitTime);
         }
-        Rect rectTransform = new Rect(0, 0, www.texture.width, www.texture.height);
-        Sprite sprite = Sprite.Create(www.textureNonReadable, rectTransform, new Vector2(0.5f, 0.5f));
+        Rect rect = new Rect(0, 0, www.texture.width, www.texture.height);
+        Sprite sprite = Sprite.Create(www.textureNonReadable, rect, new Vector2(0.5f, 0.5f));
         www.Dispose();
 
         GameObject newScreenshot = Instantiate(_defaultImage);
