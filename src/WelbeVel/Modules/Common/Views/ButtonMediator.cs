@@ -8,7 +8,7 @@ namespace WelbeVel.Modules.Common.Views
 	/// </summary>
 	public class ButtonMediator : Mediator
 	{
-		protected ButtonView fo;
+		protected ButtonView _buttonView;
 
 		#region INJECTION
 
@@ -28,22 +28,22 @@ namespace WelbeVel.Modules.Common.Views
 		public override void OnRegister ()
 		{
 			// GetComponent runs in OnRegister, so OnRemove assumes registration happened. A
-			// missing ButtonView makes fo.Init() throw.
-			fo = GetComponent<ButtonView> ();
+			// missing ButtonView makes _buttonView.Init() throw.
+			_buttonView = GetComponent<ButtonView> ();
 
 			DisableButton.AddListener(onDisableButton);
-			fo.Init();
+			_buttonView.Init();
 		}
 
         public override void OnRemove()
         {
             DisableButton.RemoveListener(onDisableButton);
-            fo.CleanUp();
+            _buttonView.CleanUp();
         }
 
 		private void onDisableButton(ButtonTypes buttonType, bool state)
 		{
-			fo.SwitchState(buttonType,state);
+			_buttonView.SwitchState(buttonType,state);
 		}
 
 		#endregion METHODS
