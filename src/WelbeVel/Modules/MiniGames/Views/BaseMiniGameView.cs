@@ -92,8 +92,7 @@ namespace WelbeVel.Modules.MiniGames.Views {
         /// Returns a copy, since the struct is immutable and list entries must be replaced.
         /// </summary>
         internal StateData SetStateData(StateData state, bool isCompleted) {
-            StateData new_state = new StateData(state.State, state.ID, isCompleted);
-            return new_state;
+            return new StateData(state.State, state.ID, isCompleted);
         }
 
         internal void AddState(StateData state) {
