@@ -103,13 +103,13 @@ namespace WelbeVel.Modules.MiniGames.Views {
         }
 
         internal int ReportStatesCompleted() {
-            int index = 0;
+            int completed = 0;
             foreach(StateData data in _states) {
                 if(data.IsCompleted) {
-                    index++;
+                    completed++;
                 }
             }
-            return index;
+            return completed;
         }
         #endregion
 
