@@ -44,12 +44,12 @@ namespace WelbeVel.Modules.PersistantData.Views
 
         private void onExperienceChanged(int exp)
         {
-            int curExp = _experience.GetXPForLastLevel();
+            int lastLevelExp = _experience.GetXPForLastLevel();
             int maxExp = _experience.GetXPForNextLevel();
             
             // The bar covers only the current level, e.g. last level 100, next 250, exp 175 gives
             // range 150 and progress 75.
-            int expRange = maxExp - curExp;
+            int expRange = maxExp - lastLevelExp;
             
             _min = 0;
             _max = expRange;
