@@ -92,8 +92,7 @@ namespace WelbeVel.Modules.MiniGames.Views {
         /// Returns a copy, since the struct is immutable and list entries must be replaced.
         /// </summary>
         internal StateData SetStateData(StateData state, bool isCompleted) {
-            StateData new_state = new StateData(state.State, state.ID, isCompleted);
-            return new_state;
+            return new StateData(state.State, state.ID, isCompleted);
         }
 
         internal void AddState(StateData state) {
@@ -104,13 +103,13 @@ namespace WelbeVel.Modules.MiniGames.Views {
         }
 
         internal int ReportStatesCompleted() {
-            int index = 0;
+            int completed = 0;
             foreach(StateData data in _states) {
                 if(data.IsCompleted) {
-                    index++;
+                    completed++;
                 }
             }
-            return index;
+            return completed;
         }
         #endregion
 
