@@ -70,7 +70,7 @@ public static class HorseSpriteFactory
     static ISpriteInfo GetSpriteInfo(IAtlasInfo atlasInfo, string id)
     {
         // A new repository is built per call from the atlas sprite list, replacing the stored one.
-        var Context = new SpriteInfoContext(_spriteInfoFactory, atlasInfo.SpriteInfos);
+        var Context = new SpriteInfoContext(_spriteInfoFactory, atlasInfo.SpriteNames);
 
         _spriteInfoRepository = new SpriteInfoRepository(Context);
 

@@ -22,7 +22,7 @@ namespace WelbeVel.Data.Images
             get { return _atlasName; }
         }
 
-        public string[] SpriteInfos
+        public string[] SpriteNames
         {
             get { return _spriteNames; }
         }

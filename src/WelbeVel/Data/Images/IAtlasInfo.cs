@@ -5,6 +5,6 @@ namespace WelbeVel.Data.Images
     /// </summary>
     public interface IAtlasInfo
     {
-        string[] SpriteInfos { get; }
+        string[] SpriteNames { get; }
     }
 }

@@ -12,9 +12,9 @@ namespace WelbeVel.Data.Images
     {
         private readonly List<ISpriteInfo> _spriteInfos = new List<ISpriteInfo>();
 
-        public SpriteInfoContext(ISpriteInfoFactory spriteInfoFactory, string[] spriteInfos)
+        public SpriteInfoContext(ISpriteInfoFactory spriteInfoFactory, string[] spriteNames)
         {
-            foreach (string spriteName in spriteInfos)
+            foreach (string spriteName in spriteNames)
             {
                 Add(spriteInfoFactory.Create(spriteName));
             }
