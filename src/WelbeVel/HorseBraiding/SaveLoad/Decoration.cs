@@ -33,11 +33,11 @@ namespace WelbeVel.HorseBraiding.SaveLoad
             _z = z;
         }
 
-        public void GetSpriteID(int ID)
+        public void SetSpriteID(int ID)
         {
         }
 
-        public int SetSpriteID()
+        public int GetSpriteID()
         {
             return 0;
         }
