@@ -24,7 +24,7 @@ namespace WelbeVel.Notifications.Api
 
 		public T GetNotificationService ()
 		{
-			T iPurchaser = default(T);
+			T service = default(T);
 			int i = _types.Count;
 
 			if (i > 1) {
@@ -32,23 +32,23 @@ namespace WelbeVel.Notifications.Api
 					// Types named with a "null" prefix are the do-nothing fallback; each other
 					// type overwrites the last, so the final real one in dictionary order wins.
 					if (!keyValuePair.Key.StartsWith ("null", StringComparison.OrdinalIgnoreCase))
-						iPurchaser = Get (keyValuePair.Key);
+						service = Get (keyValuePair.Key);
 				}
 			}
 
-			return iPurchaser;
+			return service;
 		}
 
 		public T GetNotificationService (string description)
 		{
-			T iPurchaser = default(T);
+			T service = default(T);
 
-			var tmpPurchaser = Get (description);
-			if (tmpPurchaser != null) {
-				iPurchaser = tmpPurchaser;
+			var found = Get (description);
+			if (found != null) {
+				service = found;
 			}
 
-			return iPurchaser;
+			return service;
 		}
 	}
 }
