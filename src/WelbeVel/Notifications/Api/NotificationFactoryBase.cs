@@ -25,9 +25,8 @@ namespace WelbeVel.Notifications.Api
 		public T GetNotificationService ()
 		{
 			T service = default(T);
-			int i = _types.Count;
 
-			if (i > 1) {
+			if (_types.Count > 1) {
 				foreach (var keyValuePair in _types) {
 					// Types named with a "null" prefix are the do-nothing fallback; each other
 					// type overwrites the last, so the final real one in dictionary order wins.
