@@ -20,7 +20,7 @@ namespace WelbeVel.HorseBraiding.Drag
 
         public override void DragReaction()
         {
-            GameObject cloneObj = (GameObject)Instantiate(Target);
+            GameObject cloneObj = Instantiate(Target);
             // The copy takes Target's old parent so the slot stays filled.
             cloneObj.transform.SetParent(Target.transform.parent);
             Target.transform.SetParent(_container.transform);
