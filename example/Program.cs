@@ -11,7 +11,7 @@ public static class Program
 {
     public static void Main()
     {
-        Console.WriteLine("== J1 Boot: building the Main scene");
+        Console.WriteLine("== Boot: building the Main scene");
         MainScene main = Scenes.BuildMain();
 
         int frame = 0;
@@ -30,7 +30,7 @@ public static class Program
         Console.WriteLine("gold shown: " + Scenes.PersistantData.GoldText.text + ", level shown: " + Scenes.PersistantData.LevelText.text);
         Console.WriteLine("start button shown: " + main.StartButton.gameObject.activeSelf);
 
-        Console.WriteLine("== J2 Start the game: clicking Start");
+        Console.WriteLine("== Start the game: clicking Start");
         main.StartButton.onClick.Invoke();
         EngineHost.RunFrames(1);
         Console.WriteLine("scenes loaded: " + string.Join(", ", EngineHost.LoadedScenes));
@@ -41,12 +41,12 @@ public static class Program
             foreach (HorsePrefab horse in Scenes.MainMenu.StableList.gameObject.GetComponentsInChildren<HorsePrefab>())
                 Console.WriteLine("  stable: " + horse.NameText.text + ", body " + BodyColor(horse));
 
-            Console.WriteLine("== J4 Stables: clicking the first stable's door");
+            Console.WriteLine("== Stables: clicking the first stable's door");
             Scenes.MainMenu.StableList.GetChild(0).GetComponent<Button>().onClick.Invoke();
             Console.WriteLine("current horse: " + Persistance.GetCurrentHorse().GetName()
                               + ", options shown: " + (Scenes.MainMenu.Options.alpha == 1f));
 
-            Console.WriteLine("== J17 Horse names: typing Blaze into the first stable's name field");
+            Console.WriteLine("== Horse names: typing Blaze into the first stable's name field");
             InputField name = Scenes.MainMenu.StableList.gameObject.GetComponentsInChildren<HorsePrefab>()[0].NameText;
             name.text = "Blaze";
             name.onEndEdit.Invoke(name.text);
@@ -60,7 +60,7 @@ public static class Program
         EngineHost.RunFrames(1);
         Console.WriteLine("MainMenu loads: " + EngineHost.LoadedScenes.FindAll(s => s == "MainMenu").Count);
 
-        Console.WriteLine("== J3 Quit prompt: Escape released");
+        Console.WriteLine("== Quit prompt: Escape released");
         EngineHost.PressKeyUp(KeyCode.Escape);
         EngineHost.RunFrames(1);
         Console.WriteLine("quit confirmation shown: " + Scenes.Notifications.QuitPanel.activeSelf);

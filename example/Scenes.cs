@@ -320,7 +320,7 @@ public static class Scenes
     }
 
     /// <summary>
-    /// MAINMENU (stables issue): the main menu scene, built when the code loads "MainMenu":
+    /// The main menu scene, built when the code loads "MainMenu":
     /// MainMenuRoot with AutoLoadData (four preset horses, background 0), the stables
     /// (StableDoorsView with a stable prefab and a mane container), the horse-for-tokens button,
     /// the mini-game result stars, the girl (reloaded when a dress-up outfit is saved) and, last,
