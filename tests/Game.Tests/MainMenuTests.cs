@@ -14,7 +14,7 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// J4 stables, J5 horse for tokens and reward video, J7 mini-game buttons, J17 horse names.
+    /// Stables, horse for tokens and reward video, mini-game buttons, horse names.
     /// </summary>
     [Collection("Engine")]
     public class MainMenuTests
@@ -81,7 +81,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J4_NewGameShowsOneStablePerPresetHorseAndADoorClickSelectsIt()
+        public void NewGameShowsOneStablePerPresetHorseAndADoorClickSelectsIt()
         {
             MainMenuScene menu = BootToMainMenu();
 
@@ -111,7 +111,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J4_SavedGameIsLoadedInsteadOfPresets()
+        public void SavedGameIsLoadedInsteadOfPresets()
         {
             Horse saved = new Horse();
             saved.SetID(3);
@@ -128,7 +128,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J4_SubmittedResultRebuildsEachStableOnce()
+        public void SubmittedResultRebuildsEachStableOnce()
         {
             MainMenuScene menu = BootToMainMenu();
 
@@ -139,7 +139,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J5_TokensBuyARandomHorseAndRewardVideosPayTokensAndGold()
+        public void TokensBuyARandomHorseAndRewardVideosPayTokensAndGold()
         {
             MainMenuScene menu = BootToMainMenu();
             // The PersistantData scene, which boot loads, holds the gold the gold video pays into.
@@ -176,7 +176,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J5_RewardVideoAfterAFetchFailurePaysOnce()
+        public void RewardVideoAfterAFetchFailurePaysOnce()
         {
             MainMenuScene menu = BootToMainMenu();
             ICurrency currency = menu.Root.context.injectionBinder.GetInstance<ICurrency>();
@@ -199,7 +199,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J7_MiniGameButtonLoadsItsSceneAndABoughtItemUnlocksItsButton()
+        public void MiniGameButtonLoadsItsSceneAndABoughtItemUnlocksItsButton()
         {
             MainMenuScene menu = BootToMainMenu();
             MiniGameName? passed = null;
@@ -222,7 +222,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J4_NonHexConfigurationColourGivesWhiteWithWarning()
+        public void NonHexConfigurationColourGivesWhiteWithWarning()
         {
             StringWriter log = new StringWriter();
             TextWriter console = Console.Out;
@@ -242,7 +242,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J17_NamesAvoidRepeats_AStableNameFieldRenamesItsHorseMovesItsFolderAndIsSaved()
+        public void NamesAvoidRepeats_AStableNameFieldRenamesItsHorseMovesItsFolderAndIsSaved()
         {
             string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
 

@@ -8,7 +8,7 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// J1–J3: boot, start and the quit prompt, from MainRoot in the Main scene as the example
+    /// Boot, start and the quit prompt, from MainRoot in the Main scene as the example
     /// builds it.
     /// </summary>
     [Collection("Engine")]
@@ -21,7 +21,7 @@ namespace Game.Tests
             { "Settings", "PersistantData", "Ads", "Analytics", "IAP", "Database", "Notifications" };
 
         [Fact]
-        public void J1_Boot_FillsTheBar_LoadsTheDatabaseAndEveryEnabledModule_ThenShowsStart()
+        public void Boot_FillsTheBar_LoadsTheDatabaseAndEveryEnabledModule_ThenShowsStart()
         {
             EngineHost.Reset();
 
@@ -46,7 +46,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J1_Slip_AModuleSwitchedOffInTheSettings_IsNotLoaded()
+        public void AModuleSwitchedOffInTheSettings_IsNotLoaded()
         {
             EngineHost.Reset();
             // Global keeps the settings asset it loaded first for the whole process.
@@ -67,7 +67,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J2_StartGame_OneClickLoadsTheMainMenuOnce_AndDisablesTheButton()
+        public void StartGame_OneClickLoadsTheMainMenuOnce_AndDisablesTheButton()
         {
             EngineHost.Reset();
             MainScene main = Scenes.BuildMain();
@@ -86,7 +86,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J3_QuitPrompt_EscapeShowsIt_CancelEnablesItAgain_ConfirmQuits()
+        public void QuitPrompt_EscapeShowsIt_CancelEnablesItAgain_ConfirmQuits()
         {
             EngineHost.Reset();
             MainScene main = Scenes.BuildMain();
@@ -98,7 +98,7 @@ namespace Game.Tests
             Assert.True(Scenes.Notifications.QuitPanel.activeSelf);
             Assert.Equal(1, shown);
 
-            // Slip: a second Escape while the prompt is up shows nothing new.
+            // A second Escape while the prompt is up shows nothing new.
             EngineHost.PressKeyUp(KeyCode.Escape);
             EngineHost.RunFrames(1);
             Assert.Equal(1, shown);

@@ -21,7 +21,7 @@ namespace Game.Tests
     public class MiniGameTests
     {
         [Fact]
-        public void J6_PlayMiniGame_StepsTriggersTimersResetEnd_ScoresAwardsAndRemovesRoot()
+        public void PlayMiniGame_StepsTriggersTimersResetEnd_ScoresAwardsAndRemovesRoot()
         {
             Modules modules = Modules.Build();
             Horse horse = CurrentHorse(1);
@@ -94,7 +94,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J6_EndingAfterTheFirstOfThreeSteps_ScoresAThird_KeepsTheOldMane()
+        public void EndingAfterTheFirstOfThreeSteps_ScoresAThird_KeepsTheOldMane()
         {
             Modules modules = Modules.Build();
             Horse horse = CurrentHorse(1);
@@ -125,7 +125,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J18_DragReactions_CloneFollowSnapBackReplaceRemoveSwitchTab()
+        public void DragReactions_CloneFollowSnapBackReplaceRemoveSwitchTab()
         {
             EngineHost.Reset();
             GameObject canvas = new GameObject("Canvas");
@@ -204,7 +204,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J19_EventActionsTabsAndAnimation_DoWhatTheirCodeSays()
+        public void EventActionsTabsAndAnimation_DoWhatTheirCodeSays()
         {
             EngineHost.Reset();
             GameObject brush = new GameObject("Brush");
@@ -292,7 +292,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J19_ActionsReportWithoutListeners_OnlyWhileActive_AndARestingFingerIsNoSwipe()
+        public void ActionsReportWithoutListeners_OnlyWhileActive_AndARestingFingerIsNoSwipe()
         {
             EngineHost.Reset();
             Collider2D brush = new GameObject("Brush").AddComponent<Collider2D>();
@@ -347,7 +347,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J19_ParticlesImagesAndDecorations_TakeTheirSettings()
+        public void ParticlesImagesAndDecorations_TakeTheirSettings()
         {
             EngineHost.Reset();
 

@@ -13,7 +13,7 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// J8–J12: gold and experience, the shop, backgrounds, dress-up and hire, screenshots. Every
+    /// Gold and experience, the shop, backgrounds, dress-up and hire, screenshots. Every
     /// test boots the Main scene as the example does, which loads the PersistantData scene.
     /// </summary>
     [Collection("Engine")]
@@ -74,10 +74,10 @@ namespace Game.Tests
 
         #endregion SCENES
 
-        #region J8
+        #region GOLD AND EXPERIENCE
 
         [Fact]
-        public void J8_GoldAndExperience_FollowEveryChange_AndSurviveARestart()
+        public void GoldAndExperience_FollowEveryChange_AndSurviveARestart()
         {
             NewGame();
             int min = Global.CurrencyMin;
@@ -123,7 +123,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J8_ExperienceBarFollowsChanges_WithoutALevelText()
+        public void ExperienceBarFollowsChanges_WithoutALevelText()
         {
             NewGame();
             int[] levels = Global.ExperienceArray;
@@ -135,7 +135,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J8_Slip_RemovingMoreGoldThanThereIs_IsRefused()
+        public void RemovingMoreGoldThanThereIs_IsRefused()
         {
             NewGame();
             _data.AddCurrency.AddCurrency(10);
@@ -146,9 +146,9 @@ namespace Game.Tests
             Assert.Equal((Global.CurrencyMin + 10).ToString(), _data.GoldText.text);
         }
 
-        #endregion J8
+        #endregion GOLD AND EXPERIENCE
 
-        #region J9
+        #region SHOP
 
         private BuyNotification _buyNotification;
         private GameObject _thankYou;
@@ -182,7 +182,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J9_Shop_EnoughGold_TakesGoldUnlocksAndSaves()
+        public void Shop_EnoughGold_TakesGoldUnlocksAndSaves()
         {
             NewGame();
             BuildShop();
@@ -233,7 +233,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J9_Slip_TooLittleGold_ShowsNotEnoughMoney_AndTakesNothing()
+        public void TooLittleGold_ShowsNotEnoughMoney_AndTakesNothing()
         {
             NewGame();
             BuildShop();
@@ -252,12 +252,12 @@ namespace Game.Tests
             Assert.True(item.gameObject.activeSelf);
         }
 
-        #endregion J9
+        #endregion SHOP
 
-        #region J10
+        #region BACKGROUNDS
 
         [Fact]
-        public void J10_Backgrounds_WrapAround_SkipOutOfSeason_AndRefreshOnBuying()
+        public void Backgrounds_WrapAround_SkipOutOfSeason_AndRefreshOnBuying()
         {
             NewGame();
             int ownedID = UniqueID();
@@ -325,9 +325,9 @@ namespace Game.Tests
             return background;
         }
 
-        #endregion J10
+        #endregion BACKGROUNDS
 
-        #region J11
+        #region DRESS-UP AND HIRE
 
         private DressupScene _dressup;
         private ICurrency _currency;
@@ -355,7 +355,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J11_Dressup_SavedOutfitReachesTheMainMenuGirl_AndHiringSwapsTheGirl()
+        public void Dressup_SavedOutfitReachesTheMainMenuGirl_AndHiringSwapsTheGirl()
         {
             MainMenuScene menu = OpenDressup(100);
             Assert.Equal(0, Shown(_dressup.GirlSpawn, 0).CurrentItem);
@@ -383,7 +383,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J11_Slip_HiringWithoutEnoughGold_RaisesFailedPurchase()
+        public void HiringWithoutEnoughGold_RaisesFailedPurchase()
         {
             OpenDressup(10);
 
@@ -394,12 +394,12 @@ namespace Game.Tests
             Assert.Equal(Global.CurrencyMin + 10, _currency.Amount);
         }
 
-        #endregion J11
+        #endregion DRESS-UP AND HIRE
 
-        #region J12
+        #region SCREENSHOTS
 
         [Fact]
-        public void J12_Screenshots_AreWrittenListedAndDeleted()
+        public void Screenshots_AreWrittenListedAndDeleted()
         {
             NewGame();
             foreach (string directory in Directory.GetDirectories(Application.persistentDataPath))
@@ -451,6 +451,6 @@ namespace Game.Tests
             Assert.Single(gallery.GetComponentsInChildren<ScreenshotImage>());
         }
 
-        #endregion J12
+        #endregion SCREENSHOTS
     }
 }

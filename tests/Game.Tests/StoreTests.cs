@@ -15,7 +15,7 @@ using AnalyticsActionType = WelbeVel.Modules.Analysis.Config.ActionType;
 namespace Game.Tests
 {
     /// <summary>
-    /// J13 in-app store, J14 ads, J15 analytics, J16 more games: the IAP, Ads and Analytics scenes
+    /// In-app store, ads, analytics, more games: the IAP, Ads and Analytics scenes
     /// as the example builds them.
     /// </summary>
     [Collection("Engine")]
@@ -31,7 +31,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J13_StoreOpensClosesAndGrantsOnlyApprovedPurchases()
+        public void StoreOpensClosesAndGrantsOnlyApprovedPurchases()
         {
             MainScene main = Scenes.BuildMain();
             IAPScene iap = Scenes.IAP;
@@ -65,7 +65,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J13_Slip_ItemWithNoIdIsRefused()
+        public void ItemWithNoIdIsRefused()
         {
             MainScene main = Scenes.BuildMain();
             ICurrency currency = main.Root.context.injectionBinder.GetInstance<ICurrency>();
@@ -82,7 +82,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J14_BannerAndAutomaticAdPlayThroughTheAdNetwork()
+        public void BannerAndAutomaticAdPlayThroughTheAdNetwork()
         {
             Scenes.BuildMain();
             GameObject blackScreen = Scenes.Ads.BlackScreen;
@@ -112,7 +112,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J14_Slip_AdRemovalBoughtRequestsNoAd()
+        public void AdRemovalBoughtRequestsNoAd()
         {
             WelbeVelSystem.IsAdRemovalBought = true;
             Scenes.BuildMain();
@@ -128,7 +128,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J15_EventsReachAnalyticsWithTheMediatorsLabels()
+        public void EventsReachAnalyticsWithTheMediatorsLabels()
         {
             // A sender in the Main scene, before the Analytics scene is loaded.
             MainRoot main = new GameObject("Main").AddComponent<MainRoot>();
@@ -154,7 +154,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void J16_MoreGamesClickOpensTheSettingsUrl()
+        public void MoreGamesClickOpensTheSettingsUrl()
         {
             GameObject button = new GameObject("MoreGames");
             button.AddComponent<Button>();
