@@ -69,9 +69,8 @@ namespace strange.extensions.command.impl
 			binding = new CommandBinding();
 			_bindings[typeof(TSignal)] = binding;
 
-			CommandBinding commands = binding;
 			Type[] valueTypes = signal.ValueTypes;
-			Action<object[]> hook = values => Run(commands, valueTypes, values);
+			Action<object[]> hook = values => Run(binding, valueTypes, values);
 			signal.OnDispatched += hook;
 			_hooks.Add(new KeyValuePair<BaseSignal, Action<object[]>>(signal, hook));
 			return binding;
